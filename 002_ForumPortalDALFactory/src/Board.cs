@@ -1,0 +1,17 @@
+using System.Reflection;
+namespace ForumPortal.DALFactory
+{
+    public class Board
+    {
+        public static ForumPortal.IDAL.IBoard Create()
+        {
+            
+                string path = "ForumPortal.Ole";
+                string ClassNamespace = path + ".Board";
+                object objType =Assembly.Load(path).CreateInstance(ClassNamespace);
+                // Throws InvalidCastException at runtime if ForumPortal.Ole.Board does not
+                // implement IBoard.
+                return (ForumPortal.IDAL.IBoard)objType;
+        }
+    }
+}

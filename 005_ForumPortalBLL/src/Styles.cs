@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Xml;
+using ForumPortal.Model;
+using ForumPortal.Utility;
+using Ajax;
+
+namespace ForumPortal.BLL
+{
+    /// <summary>
+    /// 皮肤管理类。
+    /// </summary> 
+    public class Styles
+    {
+        private string xmlPath = null;
+        public Styles()
+        {
+            xmlPath= HttpContext.Current.Server.MapPath("~/Data/Skin.config");
+        }
+        /// <summary>
+        /// 获取默认的皮肤文件夹名。
+        /// </summary>
+        /// <returns></returns>
+        public string GetDefaultSkinFolder()
+        {
+            string zdpfwj = string.Empty;
+            
+            zdpfwj = (string)HttpContext.Current.Cache["DefaultSkinFolder"];
+            if (zdpfwj != null)
+
+                return zdpfwj;
+
+            zdpfwj = DefaultSkinFolder();
+
+            HttpContext.Current.Cache["DefaultSkinFolder"] = zdpfwj;
+
+            return zdpfwj;
+            
+        }
+
+        private string DefaultSkinFolder()
+        {
+            string zdpfwj = string.Empty;
+
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(xmlPath);
+                XmlNode node = doc.SelectSingleNode("webstyle/defaultstyle");
+                zdpfwj = node.InnerText;
+
+                return zdpfwj;
+            }
+            catch (Exception ex)
+            {
+                DebugHelper.AddException(ex.Message, "Styles.DefaultSkinFolder()");
+                return string.Empty;
+            }
+
+
+        }
+        /// <summary>
+        /// 获取样式列表：样式名称、样式文件夹名
+        /// </summary>
+        /// <returns></returns>
+        public StyleInfos GetAllStyle()
+        {
+            StyleInfos sis = new StyleInfos();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(xmlPath);
+            XmlNodeList nodeList = doc.SelectNodes("webstyle/style");
+            foreach (XmlNode node in nodeList)
+            {
+                StyleInfo si = new StyleInfo();
+                si.StyleName = node.SelectSingleNode("stylename").InnerText;
+                si.StyleFolder = node.SelectSingleNode("stylefolder").InnerText;
+
+                sis.AddStyle(si);
+            }
+
+            return sis;
+        }
+        /// <summary>
+        /// 获取默认样式名字
+        /// </summary>
+        /// <returns></returns>
+        [AjaxMethod]
+        public string GetDefaultSkinName()
+        {
+            string defaultSkinName=string.Empty;
+            Styles s = new Styles();
+            string defaultSkinFolder=s.GetDefaultSkinFolder();
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(s.xmlPath);
+                XmlNodeList nodeList = doc.SelectNodes("webstyle/style");
+                foreach (XmlNode node in nodeList)
+                {
+                    if (node.SelectSingleNode("stylefolder").InnerText == defaultSkinFolder)
+                        defaultSkinName = node.SelectSingleNode("stylename").InnerText;
+                }
+               
+                return defaultSkinName;
+            }
+            catch(Exception ex)
+            {
+                DebugHelper.AddException(ex.Message, "Styles.GetDefaultSkinName()");
+
+                return string.Empty;
+            }
+           
+        }
+
+        [AjaxMethod]
+        public string SetDefault(string folderName)
+        {
+            string msg = string.Empty;
+
+            Styles s = new Styles();
+            
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(s.xmlPath);
+
+                XmlNode node = doc.SelectSingleNode("webstyle/defaultstyle");
+
+                node.InnerText = folderName;
+
+                doc.Save(s.xmlPath);
+
+                msg = "1";
+
+                HttpContext.Current.Cache.Remove("DefaultSkinFolder");
+
+                return msg;
+            }catch(Exception ex)
+            {
+                DebugHelper.AddException(ex.Message, "Styles.SetDefault()");
+               
+                return ex.Message;
+            }
+        }
+
+        [AjaxMethod]
+        public string DeleteSkin(string folderName)
+        {
+            string msg = "存在错误";
+            Styles s = new Styles();
+
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(s.xmlPath);
+
+                XmlNode node = doc.SelectSingleNode("webstyle");
+
+                XmlNodeList nodeList = doc.SelectNodes("webstyle/style");
+                foreach (XmlNode n in nodeList)
+                {
+                    if (n.SelectSingleNode("stylefolder").InnerText == folderName)
+                        node.RemoveChild(n);
+                }
+
+                doc.Save(s.xmlPath);
+
+                return "1";
+            }catch(Exception ex)
+            {
+                DebugHelper.AddException(ex.Message, "Styles.DeleteSkin()");
+               
+                return ex.Message;
+            }
+        }
+
+        [AjaxMethod]
+        public string AddSkin(string skinName,string folderName)
+        {
+            string msg=string.Empty;
+            if (skinName.Trim() == string.Empty || skinName.Trim()=="" || folderName.Trim()==string.Empty ||folderName.Trim()=="")
+                return "请填写完整信息";
+            else
+            {
+                Styles s = new Styles();
+                XmlDocument doc = new XmlDocument();
+                try
+                {
+                    doc.Load(s.xmlPath);
+
+                    XmlNode node = doc.SelectSingleNode("webstyle");
+
+                    XmlElement eStyle = doc.CreateElement("style");
+                    
+                    XmlElement eStyleName = doc.CreateElement("stylename");
+                    XmlElement eStyleFolder = doc.CreateElement("stylefolder");
+                    eStyleName.InnerText = skinName;
+                    eStyleFolder.InnerText = folderName;
+
+                    eStyle.AppendChild(eStyleName);
+                    eStyle.AppendChild(eStyleFolder);
+                    node.AppendChild(eStyle);
+
+                    doc.Save(s.xmlPath);
+                    return "1";
+                }catch(Exception ex)
+                {
+                    DebugHelper.AddException(ex.Message, "Styles.AddSkin()");
+                    return ex.Message;
+                }
+                
+            }
+        }
+    }
+}

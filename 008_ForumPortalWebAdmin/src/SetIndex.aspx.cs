@@ -1,0 +1,79 @@
+namespace ForumPortal.Web.Admin
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using ForumPortal.BLL;
+	using ForumPortal.Model;
+
+	/// <summary>
+	///		SetIndex 的摘要说明。
+	/// </summary>
+	public class SetIndex : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.ListBox lbAllBoard;
+		protected System.Web.UI.WebControls.ListBox lbShowBoard;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (Request.Cookies["Admin"] == null)
+				Response.Redirect(@"../AdminLogin.aspx");
+			Ajax.Utility.RegisterTypeForAjax(typeof(Board));
+			if (!Page.IsPostBack)
+			{
+				BindAllBoard();
+				BindShowBoard();
+			}
+		}
+		//绑定首页显示版面
+		private void BindShowBoard()
+		{
+			Board  objBoard = new Board();
+			BoardInfos boards = objBoard.GetShowBoard(true);
+			BoardInfo[] board = boards.GetBoardInfos();
+			ListItem item;
+			foreach (BoardInfo objBoardInfo in board)
+			{
+				item = new ListItem();
+				item.Value = objBoardInfo.BoardID.ToString();
+				item.Text = objBoardInfo.BoardName;
+				lbShowBoard.Items.Add(item);
+			}
+		}
+		//绑定全部的版面
+		private void BindAllBoard()
+		{
+			Board objBoard = new Board();
+			BoardInfos boards = objBoard.GetShowBoard(false);
+			BoardInfo[] board = boards.GetBoardInfos();
+			ListItem item;
+			foreach (BoardInfo objBoardInfo in board)
+			{
+				item = new ListItem();
+				item.Value = objBoardInfo.BoardID.ToString();
+				item.Text = objBoardInfo.BoardName;
+				lbAllBoard.Items.Add(item);
+			}
+		}
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
