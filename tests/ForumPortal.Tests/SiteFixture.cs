@@ -112,6 +112,9 @@ namespace ForumPortal.Tests
 		public HttpResponseMessage Send(HttpMethod method, string url, IEnumerable<KeyValuePair<string, string>> form = null)
 		{
 			var request = new HttpRequestMessage(method, url);
+			// As a browser does, a request sent from a page names it as the referrer.
+			if (LastUrl != null)
+				request.Headers.Referrer = new Uri(LastUrl);
 			if (form != null)
 				request.Content = new FormUrlEncodedContent(form);
 			return client.SendAsync(request).Result;
