@@ -8,7 +8,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 run=$(realpath -m "${1:-$here/../forumportal-run}")
 port=${2:-8080}
 
-flock /tmp/forumportal-build.lock dotnet build "$here/ForumPortal.slnx" -c Release -nologo -v quiet
+flock -o /tmp/forumportal-build.lock dotnet build "$here/ForumPortal.slnx" -c Release -nologo -v quiet
 if [ ! -d "$run" ]; then
 	cp -r "$here/web" "$run"
 	mkdir -p "$run/bbs/data"

@@ -15,9 +15,13 @@
 	{
 		var setup = ForumPortal.BLL.Setup;
 		document.getElementById("answers").innerHTML = "";
-		if (ShowAnswer("SetForumInfo", setup.SetForumInfo(document.getElementById("txtDataBaseName").value, document.getElementById("txtBbsFolderName").value))
-			&& ShowAnswer("UpdateDataBase", setup.UpdateDataBase()))
-			ShowAnswer("DelInstallFile", setup.DelInstallFile());
+		if (ShowAnswer("SetForumInfo", setup.SetForumInfo(document.getElementById("txtDataBaseName").value, document.getElementById("txtBbsFolderName").value)))
+			// The rewritten Web.Config restarts the application: the next step waits until it has.
+			setTimeout(function()
+			{
+				if (ShowAnswer("UpdateDataBase", setup.UpdateDataBase()))
+					ShowAnswer("DelInstallFile", setup.DelInstallFile());
+			}, 3000);
 	}
 	</script>
 </head>

@@ -175,7 +175,7 @@ namespace ForumPortal.Ole
             if (parentID == 0)
                 sqlstring = "SELECT TOP " + num + " a.TopicID,a.Title,a.DateAndTime,a.PostUserName,b.Board_Setting FROM Dv_Topic a,Dv_Board b WHERE a.BoardID <> 444 AND a.LockTopic=0 AND a.IsVote=0 AND a.BoardID = b.BoardID AND b.IsShow>-1 ORDER BY a.DateAndTime DESC,TopicID DESC";
             else
-                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + "AND BoardID <> 444 AND LockTopic=0 AND IsVote=0 ORDER BY DateAndTime DESC,TopicID DESC";
+                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + " AND BoardID <> 444 AND LockTopic=0 AND IsVote=0 ORDER BY DateAndTime DESC,TopicID DESC";
             OleDbCommand cmd = new OleDbCommand(sqlstring, conn);
             TopicInfos topics = new TopicInfos();
             try
@@ -239,7 +239,7 @@ namespace ForumPortal.Ole
             if (parentID == 0)
                 sqlstring = "SELECT TOP " + num + " a.TopicID,a.Title,a.DateAndTime,a.PostUserName,b.Board_Setting FROM Dv_Topic a,Dv_Board b WHERE a.BoardID <> 444 AND a.IsVote=0 AND a.BoardID = b.BoardID AND b.IsShow>-1 ORDER BY a.Hits DESC,a.TopicID ASC,TopicID DESC";
             else
-                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + "AND BoardID <> 444 AND IsVote=0 ORDER BY Hits DESC,TopicID ASC,TopicID DESC";
+                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + " AND BoardID <> 444 AND IsVote=0 ORDER BY Hits DESC,TopicID ASC,TopicID DESC";
             OleDbCommand cmd = new OleDbCommand(sqlstring, conn);
             TopicInfos topics = new TopicInfos();
             try
@@ -295,7 +295,7 @@ namespace ForumPortal.Ole
             if (parentID == 0)
                 sqlstring = "SELECT TOP " + num + " a.TopicID,a.Title,a.DateAndTime,a.PostUserName,b.Board_Setting FROM Dv_Topic a,Dv_Board b WHERE a.BoardID <> 444 AND a.IsBest=1 AND a.IsVote=0 AND a.BoardID = b.BoardID AND b.IsShow>-1 ORDER BY a.DateAndTime DESC,a.TopicID ASC,TopicID DESC";
             else
-                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + "AND IsBest=1 AND BoardID <> 444 AND IsVote=0 ORDER BY DateAndTime DESC,TopicID ASC,TopicID DESC";
+                sqlstring = "SELECT TOP " + num + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE BoardID =" + parentID + " AND IsBest=1 AND BoardID <> 444 AND IsVote=0 ORDER BY DateAndTime DESC,TopicID ASC,TopicID DESC";
             OleDbCommand cmd = new OleDbCommand(sqlstring, conn);
             TopicInfos topics = new TopicInfos();
             try

@@ -77,8 +77,26 @@ namespace ForumPortal.Tests
 		{
 			var b = NewBrowser();
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "SetForumInfo", "dvbbs.mdb", "bbs"));
+			WaitForRestart();
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "DelInstallFile"));
+		}
+
+		/// <summary>
+		/// A changed Web.Config restarts the application; Mono's host drops the requests that come
+		/// while it restarts, so this waits until it answers again.
+		/// </summary>
+		public void WaitForRestart()
+		{
+			Thread.Sleep(2000);
+			using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+			for (int i = 0; i < 10; i++)
+				try
+				{
+					if (client.GetAsync(BaseUrl + "Data/Setting.config").Result.StatusCode != HttpStatusCode.BadGateway)
+						return;
+				}
+				catch (AggregateException) { }
 		}
 
 		public string PathOf(string relative)

@@ -96,22 +96,21 @@ namespace System.Data.OleDb
 		/// </summary>
 		public static string ToSqlite(string jetSql)
 		{
-			MatchCollection matches = selectTop.Matches(jetSql);
-			StringBuilder sql = new StringBuilder(jetSql);
-			for (int i = matches.Count - 1; i >= 0; i--)
+			// The outermost TOP first, each found again in the text as changed so far, so that a
+			// nested TOP's LIMIT does not move the place where the outer one's goes.
+			string sql = jetSql;
+			for (Match m = selectTop.Match(sql); m.Success; m = selectTop.Match(sql))
 			{
-				Match m = matches[i];
 				int end = m.Index + m.Length, depth = 0;
-				for (; end < jetSql.Length; end++)
+				for (; end < sql.Length; end++)
 				{
-					if (jetSql[end] == '(') depth++;
-					else if (jetSql[end] == ')' && depth-- == 0) break;
+					if (sql[end] == '(') depth++;
+					else if (sql[end] == ')' && depth-- == 0) break;
 				}
-				sql.Insert(end, " LIMIT " + m.Groups[1].Value);
-				sql.Remove(m.Index, m.Length).Insert(m.Index, "SELECT ");
+				sql = sql.Substring(0, m.Index) + "SELECT " + sql.Substring(m.Index + m.Length, end - m.Index - m.Length) + " LIMIT " + m.Groups[1].Value + sql.Substring(end);
 			}
 			// OleDb binds parameters by position, whatever their names.
-			return marker.Replace(sql.ToString(), delegate(Match p) { return p.Value[0] == '\'' ? p.Value : "?"; });
+			return marker.Replace(sql, delegate(Match p) { return p.Value[0] == '\'' ? p.Value : "?"; });
 		}
 
 		private SqliteCommand Create()

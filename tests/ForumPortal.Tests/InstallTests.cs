@@ -1,0 +1,55 @@
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace ForumPortal.Tests
+{
+	public class InstallTests : IClassFixture<SiteFixture>
+	{
+		private readonly SiteFixture site;
+
+		public InstallTests(SiteFixture site)
+		{
+			this.site = site;
+		}
+
+		[Theory]
+		[InlineData("", "bbs", "数据库名称不能为空")]
+		[InlineData("dvbbs.mdb", "nofolder", "论坛文件夹不存在")]
+		[InlineData("missing.mdb", "bbs", "数据库不存在")]
+		public void SetForumInfoRefusesBadValues(string dataBaseName, string bbsFolderName, string answer)
+		{
+			Assert.Equal(answer, site.NewBrowser().Ajax("ForumPortal.BLL.Setup", "SetForumInfo", dataBaseName, bbsFolderName));
+		}
+
+		[Fact]
+		public void InstallPageWiresTheForumDatabaseIn()
+		{
+			var browser = site.NewBrowser();
+			Assert.Contains("ForumPortal.BLL.Setup.SetForumInfo=", browser.Get("Install.aspx"));
+			File.Copy(site.PathOf("bbs/data/dvbbs.mdb"), site.PathOf("bbs/data/forum.mdb"));
+
+			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "SetForumInfo", "forum.mdb", "bbs"));
+			string config = File.ReadAllText(site.PathOf("Web.Config"));
+			Assert.Contains("value=\"~/bbs/data/forum.mdb\"", config);
+			Assert.Contains("key=\"ForumFolder\" value=\"bbs\"", config);
+			site.WaitForRestart();
+
+			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
+			Assert.Contains("|IsShow|", Sqlite(site.PathOf("bbs/data/forum.mdb"), "PRAGMA table_info(Dv_Board)"));
+			Assert.DoesNotContain("|IsShow|", Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "PRAGMA table_info(Dv_Board)"));
+			Assert.Contains("duplicate column name: IsShow", browser.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
+
+			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "DelInstallFile"));
+			Assert.False(File.Exists(site.PathOf("Install.aspx")));
+		}
+
+		private static string Sqlite(string database, string sql)
+		{
+			var sqlite = Process.Start(new ProcessStartInfo("sqlite3", new[] { database, sql }) { RedirectStandardOutput = true });
+			string output = sqlite.StandardOutput.ReadToEnd();
+			sqlite.WaitForExit();
+			return output;
+		}
+	}
+}
