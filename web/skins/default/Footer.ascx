@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<div style="text-align:center"><asp:Label id="lblCopyright" runat="server" /></div>
