@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="ForumPortal.Web.CheckCode" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="ForumPortal.Web.CheckCode" %>

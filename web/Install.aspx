@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="ForumPortal.Web.Install" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="ForumPortal.Web.Install" %>
 <html>
 <head>
 	<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />

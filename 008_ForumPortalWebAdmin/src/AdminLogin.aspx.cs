@@ -1,0 +1,36 @@
+namespace ForumPortal.Web
+{
+	using System;
+	using System.Web;
+
+	/// <summary>
+	///		AdminLogin 的摘要说明:后台登录页,由页面脚本调用Admin.CheckAdmin验证用户名、密码和验证码。
+	/// </summary>
+	public class AdminLogin : System.Web.UI.Page
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			Ajax.Utility.RegisterTypeForAjax(typeof(ForumPortal.BLL.Admin));
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
