@@ -21,10 +21,6 @@ namespace ForumPortal.Utility
 			{ @"\[quote\](.*?)\[/quote\]", "<blockquote>$1</blockquote>" }
 		};
 
-		public UBB()
-		{
-		}
-
 		/// <summary>
 		/// 转换帖子内容
 		/// </summary>
@@ -39,7 +35,7 @@ namespace ForumPortal.Utility
 			for (int i = 0; i < rules.GetLength(0); i++)
 			{
 				Regex regex = new Regex(rules[i, 0], RegexOptions.IgnoreCase | RegexOptions.Singleline);
-				// 嵌套的标签由内向外逐层替换
+				// 反复替换,直到不再有此种标签,嵌套的标签也一并替换
 				while (regex.IsMatch(html))
 					html = regex.Replace(html, rules[i, 1]);
 			}
