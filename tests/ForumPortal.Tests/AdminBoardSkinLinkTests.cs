@@ -13,13 +13,6 @@ namespace ForumPortal.Tests
 			this.site = site;
 		}
 
-		private Browser Admin()
-		{
-			var b = site.NewBrowser();
-			Assert.Equal("1", b.Login());
-			return b;
-		}
-
 		/// <summary>The options of a list the page renders as a select named name.</summary>
 		private static string Options(string page, string name)
 		{
@@ -29,7 +22,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SetShowBoardPutsABoardWithItsNewestTopicsOnTheHomePageAndDelShowBoardTakesItOff()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Assert.DoesNotContain("lblBoardLogo", site.NewBrowser().Get("Index.aspx"));
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Board", "SetShowBoard", "3"));
 			Assert.Matches(new Regex("lblBoardLogo.*?Main Board.*?Sample topic 25", RegexOptions.Singleline), site.NewBrowser().Get("Index.aspx"));
@@ -44,7 +37,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SetBoardDelTakesABoardOutOfTheHeaderAndSetBoardCollectedBringsItBack()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			const string chat = "<a href='List_4.aspx'>Chat</a>";
 			Assert.Contains(chat, site.NewBrowser().Get("Category_2.aspx"));
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Board", "SetBoardDel", "4"));
@@ -60,7 +53,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void AddedSkinSetAsDefaultIsTheOneTheFrontLoadsAndDeleteSkinDropsIt()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			string config = site.PathOf("Data/Skin.config");
 			string shipped = File.ReadAllText(config);
 			string copy = site.PathOf("skins/copy");
@@ -92,7 +85,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void AddLinkAddsAWordLinkToTheHomePageAndRefusesNoNameOrALogoLinkWithoutLogo()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Link", "AddLink", "新的文字链接", "http://new.example/", "", "0", "说明"));
 			Assert.Contains("<a href='http://new.example/' target=\"_blank\">新的文字链接</a>", site.NewBrowser().Get("Index.aspx"));
 			Assert.Contains("新的文字链接", b.Get("Admin/EditLink.aspx"));
@@ -103,7 +96,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void EditLinkRenamesALinkOnTheHomePageAndDeleteLinkRemovesIt()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			string edited = b.PostForm("Admin/EditLink.aspx?Action=edit&ID=1", ("txtName", "改名的文字链接"), ("btnEdit", "修改"));
 			Assert.EndsWith("Admin/EditLink.aspx", b.LastUrl);
 			Assert.Contains("改名的文字链接", edited);

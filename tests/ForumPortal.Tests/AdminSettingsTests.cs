@@ -14,13 +14,6 @@ namespace ForumPortal.Tests
 			this.site = site;
 		}
 
-		private Browser Admin()
-		{
-			var b = site.NewBrowser();
-			Assert.Equal("1", b.Login());
-			return b;
-		}
-
 		/// <summary>Runs body, then puts the settings file back as shipped and clears the cached copies.</summary>
 		private void Restoring(string config, Action body)
 		{
@@ -40,7 +33,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SettingRenamesTheSiteAndClosesItWithItsReason()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Restoring("Setting.config", () =>
 			{
 				Assert.Contains("<li>操作成功</li>", b.PostForm("Admin/Setting.aspx", ("txtSiteName", "新门户"), ("btnOK", "确定")));
@@ -55,7 +48,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void AdminFormsRefuseAnEmptySiteNameAndNonNumbers()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Restoring("Setting.config", () =>
 			{
 				Assert.Contains("<li>网站名称必须输入</li>", b.PostForm("Admin/Setting.aspx", ("txtSiteName", ""), ("btnOK", "确定")));
@@ -71,7 +64,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SetAdsShowsEachAdOnItsPages()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Restoring("Advertisment.config", () =>
 			{
 				Assert.Contains("<li>广告设置成功</li>", b.PostForm("Admin/SetAds.aspx", ("txtIndexA", "广告甲"), ("txtIndexB", "广告乙"),
@@ -91,7 +84,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SetCacheSavesTheTimesToCacheTimesConfig()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Restoring("CacheTimes.config", () =>
 			{
 				Assert.Contains("<li>缓存时间设置成功</li>", b.PostForm("Admin/SetCache.aspx", ("txtAnnounce", "25"), ("txtUser", "30"), ("btnGo", "确定")));
@@ -110,7 +103,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void SetNumberWithFewerNewTopicsShortensTheHomePageList()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Assert.Equal(10, NewTopicCount(site.NewBrowser().Get("Index.aspx")));
 			try
 			{
@@ -126,7 +119,7 @@ namespace ForumPortal.Tests
 		[Fact]
 		public void CleanCacheMakesTheHomePageShowAChangedLink()
 		{
-			var b = Admin();
+			var b = site.AdminBrowser();
 			Assert.Contains("ForumPortal.Config.WebCache.CleanAllCache()", b.Get("Admin/CleanCache.aspx"));
 			Assert.Contains("示例文字链接", site.NewBrowser().Get("Index.aspx"));
 			string links = site.PathOf("Data/Link.config");

@@ -43,18 +43,7 @@ namespace ForumPortal.Tests
 			server = Process.Start(info);
 			server.BeginOutputReadLine();
 			server.BeginErrorReadLine();
-			using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(120) };
-			for (var deadline = DateTime.Now.AddMinutes(5); ; Thread.Sleep(500))
-			{
-				if (server.HasExited || DateTime.Now > deadline)
-					throw new Exception("the site did not start");
-				try
-				{
-					if (client.GetAsync(BaseUrl + "Data/Setting.config").Result.StatusCode != HttpStatusCode.BadGateway)
-						break;
-				}
-				catch (AggregateException) { }
-			}
+			WaitUntilAnswering(TimeSpan.FromMinutes(5));
 		}
 
 		public void Dispose()
@@ -70,6 +59,14 @@ namespace ForumPortal.Tests
 		public Browser NewBrowser()
 		{
 			return new Browser(BaseUrl);
+		}
+
+		/// <summary>A browser logged in as the sample admin.</summary>
+		public Browser AdminBrowser()
+		{
+			var b = NewBrowser();
+			Assert.Equal("1", b.Login());
+			return b;
 		}
 
 		/// <summary>Runs the install page's three steps with the shipped values.</summary>
@@ -89,14 +86,24 @@ namespace ForumPortal.Tests
 		public void WaitForRestart()
 		{
 			Thread.Sleep(2000);
+			WaitUntilAnswering(TimeSpan.FromMinutes(2));
+		}
+
+		/// <summary>Waits until Mono answers behind nginx (which says Bad Gateway until then).</summary>
+		private void WaitUntilAnswering(TimeSpan within)
+		{
 			using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-			for (int i = 0; i < 10; i++)
+			for (var deadline = DateTime.Now + within; ; Thread.Sleep(500))
+			{
+				if (server.HasExited || DateTime.Now > deadline)
+					throw new Exception("the site does not answer");
 				try
 				{
 					if (client.GetAsync(BaseUrl + "Data/Setting.config").Result.StatusCode != HttpStatusCode.BadGateway)
 						return;
 				}
 				catch (AggregateException) { }
+			}
 		}
 
 		public string PathOf(string relative)
