@@ -69,12 +69,13 @@ namespace ForumPortal.Tests
 			return b;
 		}
 
-		/// <summary>Runs the install page's three steps with the shipped values.</summary>
+		/// <summary>
+		/// Runs the install page's last two steps; the shipped Web.Config already names the sample
+		/// database, as SetForumInfo would (InstallTests runs that step and the restart it causes).
+		/// </summary>
 		public void Install()
 		{
 			var b = NewBrowser();
-			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "SetForumInfo", "dvbbs.mdb", "bbs"));
-			WaitForRestart();
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
 			Assert.Equal("1", b.Ajax("ForumPortal.BLL.Setup", "DelInstallFile"));
 		}
@@ -89,17 +90,20 @@ namespace ForumPortal.Tests
 			WaitUntilAnswering(TimeSpan.FromMinutes(2));
 		}
 
-		/// <summary>Waits until Mono answers behind nginx (which says Bad Gateway until then).</summary>
+		/// <summary>
+		/// Waits until Mono has answered a page behind nginx (which says Bad Gateway until then);
+		/// once one page has run, the application has started and the next requests are safe.
+		/// </summary>
 		private void WaitUntilAnswering(TimeSpan within)
 		{
-			using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+			using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 			for (var deadline = DateTime.Now + within; ; Thread.Sleep(500))
 			{
 				if (server.HasExited || DateTime.Now > deadline)
 					throw new Exception("the site does not answer");
 				try
 				{
-					if (client.GetAsync(BaseUrl + "Data/Setting.config").Result.StatusCode != HttpStatusCode.BadGateway)
+					if (client.GetAsync(BaseUrl + "Error.aspx").Result.StatusCode == HttpStatusCode.OK)
 						return;
 				}
 				catch (AggregateException) { }
@@ -117,7 +121,15 @@ namespace ForumPortal.Tests
 	{
 		public InstalledSiteFixture()
 		{
-			Install();
+			try
+			{
+				Install();
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 	}
 
