@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -14,27 +13,11 @@ namespace ForumPortal.Tests
 			this.site = site;
 		}
 
-		/// <summary>Runs body, then puts the settings file back as shipped and clears the cached copies.</summary>
-		private void Restoring(string config, Action body)
-		{
-			string path = site.PathOf("Data/" + config);
-			string shipped = File.ReadAllText(path);
-			try
-			{
-				body();
-			}
-			finally
-			{
-				File.WriteAllText(path, shipped);
-				Assert.Equal("1", site.NewBrowser().Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
-			}
-		}
-
 		[Fact]
 		public void SettingRenamesTheSiteAndClosesItWithItsReason()
 		{
 			var b = site.AdminBrowser();
-			Restoring("Setting.config", () =>
+			site.Restoring("Data/Setting.config", () =>
 			{
 				Assert.Contains("<li>操作成功</li>", b.PostForm("Admin/Setting.aspx", ("txtSiteName", "新门户"), ("btnOK", "确定")));
 				Assert.Contains("<title>新门户 - ", site.NewBrowser().Get("Index.aspx"));
@@ -49,7 +32,7 @@ namespace ForumPortal.Tests
 		public void AdminFormsRefuseAnEmptySiteNameAndNonNumbers()
 		{
 			var b = site.AdminBrowser();
-			Restoring("Setting.config", () =>
+			site.Restoring("Data/Setting.config", () =>
 			{
 				Assert.Contains("<li>网站名称必须输入</li>", b.PostForm("Admin/Setting.aspx", ("txtSiteName", ""), ("btnOK", "确定")));
 				Assert.Contains("ShowMessage.aspx", b.LastUrl);
@@ -65,7 +48,7 @@ namespace ForumPortal.Tests
 		public void SetAdsShowsEachAdOnItsPages()
 		{
 			var b = site.AdminBrowser();
-			Restoring("Advertisment.config", () =>
+			site.Restoring("Data/Advertisment.config", () =>
 			{
 				Assert.Contains("<li>广告设置成功</li>", b.PostForm("Admin/SetAds.aspx", ("txtIndexA", "广告甲"), ("txtIndexB", "广告乙"),
 					("txtCategoryA", "广告丙"), ("txtListA", "广告丁"), ("txtDisplayA", "广告戊"), ("btnOK", "确定")));
@@ -85,7 +68,7 @@ namespace ForumPortal.Tests
 		public void SetCacheSavesTheTimesToCacheTimesConfig()
 		{
 			var b = site.AdminBrowser();
-			Restoring("CacheTimes.config", () =>
+			site.Restoring("Data/CacheTimes.config", () =>
 			{
 				Assert.Contains("<li>缓存时间设置成功</li>", b.PostForm("Admin/SetCache.aspx", ("txtAnnounce", "25"), ("txtUser", "30"), ("btnGo", "确定")));
 				string times = File.ReadAllText(site.PathOf("Data/CacheTimes.config"));
@@ -105,15 +88,11 @@ namespace ForumPortal.Tests
 		{
 			var b = site.AdminBrowser();
 			Assert.Equal(10, NewTopicCount(site.NewBrowser().Get("Index.aspx")));
-			try
+			site.Restoring("Data/NumConfig.config", () =>
 			{
 				Assert.Contains("<li>设置成功</li>", b.PostForm("Admin/SetNumber.aspx", ("txtAllNewTopic", "3"), ("btnGo", "确定")));
 				Assert.Equal(3, NewTopicCount(site.NewBrowser().Get("Index.aspx")));
-			}
-			finally
-			{
-				b.PostForm("Admin/SetNumber.aspx", ("txtAllNewTopic", "10"), ("btnGo", "确定"));
-			}
+			});
 		}
 
 		[Fact]
@@ -123,19 +102,13 @@ namespace ForumPortal.Tests
 			Assert.Contains("ForumPortal.Config.WebCache.CleanAllCache()", b.Get("Admin/CleanCache.aspx"));
 			Assert.Contains("示例文字链接", site.NewBrowser().Get("Index.aspx"));
 			string links = site.PathOf("Data/Link.config");
-			string shipped = File.ReadAllText(links);
-			try
+			site.Restoring("Data/Link.config", () =>
 			{
-				File.WriteAllText(links, shipped.Replace("示例文字链接", "改过的文字链接"));
+				File.WriteAllText(links, File.ReadAllText(links).Replace("示例文字链接", "改过的文字链接"));
 				Assert.DoesNotContain("改过的文字链接", site.NewBrowser().Get("Index.aspx"));
 				Assert.Equal("1", b.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
 				Assert.Contains("改过的文字链接", site.NewBrowser().Get("Index.aspx"));
-			}
-			finally
-			{
-				File.WriteAllText(links, shipped);
-				Assert.Equal("1", b.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
-			}
+			});
 		}
 	}
 }

@@ -22,16 +22,11 @@ namespace ForumPortal.Tests
 		public void NoStyleEntryForTheDefaultFolderGivesTheEmptyString()
 		{
 			string skin = site.PathOf("Data/Skin.config");
-			string shipped = File.ReadAllText(skin);
-			File.WriteAllText(skin, shipped.Replace("<stylefolder>default</stylefolder>", "<stylefolder>other</stylefolder>"));
-			try
+			site.Restoring("Data/Skin.config", () =>
 			{
+				File.WriteAllText(skin, File.ReadAllText(skin).Replace("<stylefolder>default</stylefolder>", "<stylefolder>other</stylefolder>"));
 				Assert.Equal("", site.NewBrowser().Ajax("ForumPortal.BLL.Styles", "GetDefaultSkinName"));
-			}
-			finally
-			{
-				File.WriteAllText(skin, shipped);
-			}
+			});
 		}
 	}
 }

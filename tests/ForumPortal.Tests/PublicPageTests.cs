@@ -148,23 +148,13 @@ namespace ForumPortal.Tests
 		/// <summary>Changes a file of the run folder, reads the home page afresh and puts the file back.</summary>
 		private string HomeWhile(string file, Action<string> change)
 		{
-			string path = site.PathOf(file), kept = path + ".kept";
-			bool existed = File.Exists(path);
-			if (existed)
-				File.Copy(path, kept);
-			try
+			string page = null;
+			site.Restoring(file, () =>
 			{
-				change(path);
-				return FreshBrowser().Get("Index.aspx");
-			}
-			finally
-			{
-				if (existed)
-					File.Move(kept, path, true);
-				else
-					File.Delete(path);
-				FreshBrowser();
-			}
+				change(site.PathOf(file));
+				page = FreshBrowser().Get("Index.aspx");
+			});
+			return page;
 		}
 
 		/// <summary>The BLL keeps the settings and lists in HttpContext.Cache for minutes.</summary>

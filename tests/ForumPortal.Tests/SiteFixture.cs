@@ -114,6 +114,30 @@ namespace ForumPortal.Tests
 		{
 			return Path.Combine(RunFolder, relative);
 		}
+
+		/// <summary>
+		/// Runs body, then puts the run folder's file back as it was (or removes it if there was none)
+		/// and clears the copies that the site keeps in its cache.
+		/// </summary>
+		public void Restoring(string file, Action body)
+		{
+			string path = PathOf(file), kept = path + ".kept";
+			bool existed = File.Exists(path);
+			if (existed)
+				File.Copy(path, kept);
+			try
+			{
+				body();
+			}
+			finally
+			{
+				if (existed)
+					File.Move(kept, path, true);
+				else
+					File.Delete(path);
+				Assert.Equal("1", NewBrowser().Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
+			}
+		}
 	}
 
 	/// <summary>A site that has been installed with the sample forum database.</summary>
