@@ -19,6 +19,9 @@
 			message.innerHTML = "验证码错误";
 		else
 			message.innerHTML = result;
+		// A code serves one try: after a failed one the page shows a new code
+		if (result != "1")
+			ReloadCode();
 	}
 	</script>
 </head>

@@ -13,6 +13,7 @@ namespace ForumPortal.Controls
 	{
 		private string skinPath;
 		protected string skinFileName;
+		private Exception loadError;
 
 		public BaseSkin()
 		{
@@ -29,7 +30,7 @@ namespace ForumPortal.Controls
 		{
 			Control control = LoadSkin();
 			if(control == null) {
-				throw new Exception(skinPath);
+				throw new Exception(skinPath, loadError);
 			}
 			initSkin(control);
 			this.Controls.Add(control);
@@ -54,6 +55,7 @@ namespace ForumPortal.Controls
 					}
 				}
 				catch(Exception ex) {
+					loadError = ex;
 					DebugHelper.AddException(ex.Message, "BaseSkin.LoadSkin()");
 				}
 			}

@@ -38,7 +38,8 @@ namespace ForumPortal.Controls
 					BindCategoryAndBoard();
 				}
 			}
-			catch {
+			catch(System.Exception ex) {
+				DebugHelper.AddException(ex.Message, "Header.initSkin()");
 			}
 		}
 

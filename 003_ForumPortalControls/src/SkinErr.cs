@@ -37,7 +37,7 @@ namespace ForumPortal.Controls
 			lblMessage.Text = "<li>"+message+"</li>";
 			object ref_u = HttpContext.Current.Request.UrlReferrer;
 			if(ref_u != null) { 
-				lblMessage.Text += "<li><a href="+ref_u.ToString()+">返回上一页</a></li>";
+				lblMessage.Text += "<li><a href=\""+HttpUtility.HtmlEncode(ref_u.ToString())+"\">返回上一页</a></li>";
 			} else {
 				lblMessage.Text += "<li><a href='Index.aspx'>返回首页</a></li>";
 			}

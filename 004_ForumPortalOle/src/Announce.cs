@@ -48,7 +48,7 @@ namespace ForumPortal.Ole
 					if(theAnnounceInfo.Title.Length>12) theAnnounceInfo.Title=theAnnounceInfo.Title.Substring(0,12)+"..";
 					theAnnounceInfo.AnnounceID=Convert.ToInt32(dataReader["Id"].ToString());
 					theAnnounceInfo.AddDate=dataReader["AddTime"].ToString();
-					theAnnounceInfo.AddDate=theAnnounceInfo.AddDate.Substring(0,theAnnounceInfo.AddDate.Length-9);
+					theAnnounceInfo.AddDate=theAnnounceInfo.AddDate.Split(' ')[0];
 					theAnnounceInfos.AddAnnounce(theAnnounceInfo);
 				}
 				dataReader.Close();

@@ -124,14 +124,14 @@ namespace ForumPortal.Ole
 
                     else
                     {
-                        // A full page skips the (pageIndex-1)*pageSize newest IDs. Otherwise it
+                        // A full page skips the (pageIndex-1)*pageSize newest unpinned IDs. Otherwise it
                         // skips total/pageSize*pageSize IDs, so for 45 topics at 20 per page, page
                         // 3 skips 40 and shows the last 5.
                         if (pageIndex * pageSize <= total)
-                            sqlstring = "SELECT top " + pageSize + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " and TopicID not in (select top " + (pageIndex - 1) * pageSize + " TopicID from Dv_Topic where IsVote=0 AND BoardID = " + parentID + " order by TopicID desc) order by TopicID desc";
+                            sqlstring = "SELECT top " + pageSize + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " and TopicID not in (select top " + (pageIndex - 1) * pageSize + " TopicID from Dv_Topic where IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " order by TopicID desc) order by TopicID desc";
 
                         else
-                            sqlstring = "SELECT top " + pageSize + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " and TopicID not in (select top " + total / pageSize * pageSize + " TopicID from Dv_Topic where IsVote=0 AND BoardID = " + parentID + " order by TopicID desc) order by TopicID desc";
+                            sqlstring = "SELECT top " + pageSize + " TopicID,Title,DateAndTime,PostUserName FROM Dv_Topic WHERE IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " and TopicID not in (select top " + total / pageSize * pageSize + " TopicID from Dv_Topic where IsVote=0 AND IsTop=0 AND BoardID = " + parentID + " order by TopicID desc) order by TopicID desc";
 
                     }
                     cmd = new OleDbCommand(sqlstring, conn);

@@ -31,7 +31,7 @@ namespace ForumPortal.BLL
 			else if (HttpContext.Current.Request.Cookies["CheckCode"]==null)
 				status="验证码需要启用IE Cookies支持";
 			else if (System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(validateText, "md5")!=
-				HttpContext.Current.Request.Cookies["CheckCode"].Value)
+				TakeCheckCode())
 				status="-1";//验证码错误
 			else
 			{
@@ -52,9 +52,19 @@ namespace ForumPortal.BLL
 			return status;			
 		}
 
+		//The hash of the code that CheckCode.aspx drew, kept in the session: each code serves one try
+		private string TakeCheckCode()
+		{
+			string checkCode=(string)HttpContext.Current.Session["CheckCode"];
+			HttpContext.Current.Session.Remove("CheckCode");
+			return checkCode;
+		}
+
+		//The admin pages trust the session's entry; a cookie alone proves nothing
 		private void SetCookie()
 		{
 			System.Web.HttpContext.Current.Response.Cookies["Admin"].Value="Admin_Login";
+			HttpContext.Current.Session["Admin"]="Admin_Login";
 		}
 
 	}

@@ -133,7 +133,7 @@ namespace ForumPortal.BLL
 			try
 			{
 				xDoc.Load(xmlPath);
-				XmlNode xn=xDoc.SelectSingleNode("links").LastChild;
+				XmlNode xn=xDoc.SelectSingleNode("links/link[last()]");
 				if(xn!=null)
 				{
 					XmlElement xe=(XmlElement)xn;

@@ -48,10 +48,12 @@ namespace ForumPortal.BLL
 		/// <returns></returns>
 		public static int ToInt(string str)
 		{
-			if (!IsNumeric(str))
+			int result;
+			//A decimal or a number out of int's range counts as no number
+			if (!IsNumeric(str) || !int.TryParse(str, out result))
 				return 0;
 			else
-				return Convert.ToInt32(str);
+				return result;
 		}
 	}
 }

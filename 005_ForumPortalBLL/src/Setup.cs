@@ -68,7 +68,7 @@ namespace ForumPortal.BLL
 			try
 			{
 				xDoc.Load(fonfigFile);
-				XmlNodeList xnl=	xDoc.SelectSingleNode("configuration/appSettings").ChildNodes;
+				XmlNodeList xnl=	xDoc.SelectNodes("configuration/appSettings/add");
 				foreach (XmlNode xn in xnl)
 				{
 					XmlElement xe=(XmlElement)xn;

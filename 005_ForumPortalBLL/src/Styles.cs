@@ -33,7 +33,9 @@ namespace ForumPortal.BLL
 
             zdpfwj = DefaultSkinFolder();
 
-            HttpContext.Current.Cache["DefaultSkinFolder"] = zdpfwj;
+            //A failed read gives an empty name, which is not kept
+            if (zdpfwj != string.Empty)
+                HttpContext.Current.Cache["DefaultSkinFolder"] = zdpfwj;
 
             return zdpfwj;
             

@@ -30,13 +30,13 @@ namespace ForumPortal.Config
 		{
 			NumConfig numConfig=new NumConfig();
 			numConfig=(NumConfig) HttpContext.Current.Cache["NumConfig"];
-			// On a cache miss the file is read again. The result is stored with no expiry, so it
-			// stays until UpdateNumConfig removes it or the cache evicts it.
+			// On a cache miss the file is read again. The result stays until the file changes,
+			// UpdateNumConfig removes it or the cache evicts it.
 			if(numConfig == null)
 			{
 				numConfig=new NumConfig();
 				numConfig=GetNumConfig();
-				HttpContext.Current.Cache["NumConfig"]=numConfig;
+				HttpContext.Current.Cache.Insert("NumConfig", numConfig, new System.Web.Caching.CacheDependency(xmlPath));
 			}
 			return numConfig;
 		}
@@ -71,7 +71,7 @@ namespace ForumPortal.Config
 			{
 				// A missing element or non-numeric text stops reading at that field. Fields read
 				// before it keep their values and the rest keep their NumConfig initial values.
-				// This partial object is still returned and cached.
+				// This partial object is still returned, and cached until the file is mended.
 				DebugHelper.AddException(ex.Message,"NumSetting.GetNumConfig()");
 			}			
 			return numConfig;

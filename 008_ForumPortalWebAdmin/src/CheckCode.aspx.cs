@@ -8,7 +8,7 @@ namespace ForumPortal.Web
 	using System.Web.Security;
 
 	/// <summary>
-	///		CheckCode 的摘要说明:生成登录验证码图片,并将验证码的MD5存入Cookie CheckCode。
+	///		CheckCode 的摘要说明:生成登录验证码图片,并将验证码的MD5存入Cookie CheckCode和Session(登录时以Session中的为准)。
 	/// </summary>
 	public class CheckCode : System.Web.UI.Page
 	{
@@ -16,6 +16,7 @@ namespace ForumPortal.Web
 		{
 			string code = new Random().Next(10000).ToString("0000");
 			Response.Cookies["CheckCode"].Value = FormsAuthentication.HashPasswordForStoringInConfigFile(code, "md5");
+			Session["CheckCode"] = Response.Cookies["CheckCode"].Value;
 			using (Bitmap image = new Bitmap(50, 20))
 			using (Graphics g = Graphics.FromImage(image))
 			using (Font font = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold))

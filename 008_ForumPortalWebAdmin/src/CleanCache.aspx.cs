@@ -14,7 +14,7 @@ namespace ForumPortal.Web.Admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			Ajax.Utility.RegisterTypeForAjax(typeof(ForumPortal.Config.WebCache));
-			if (Request.Cookies["Admin"] == null)
+			if (Session["Admin"] == null)
 				Response.Redirect(@"../AdminLogin.aspx");
 		}
 

@@ -13,7 +13,7 @@ namespace ForumPortal.Web.Admin
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Request.Cookies["Admin"] == null)
+			if (Session["Admin"] == null)
 				Response.Redirect(@"../AdminLogin.aspx");
 			SiteSetting oSite = new SiteSetting();
 			WebGlobals.Title = oSite.GetForeSiteInfo().SiteName + " - 后台管理 - powered by dravebex.Com";

@@ -13,7 +13,7 @@ namespace ForumPortal.Web.Admin
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Request.Cookies["Admin"] == null)
+			if (Session["Admin"] == null)
 				Response.Redirect(@"../AdminLogin.aspx");
 		}
 

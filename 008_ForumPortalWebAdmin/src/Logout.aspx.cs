@@ -13,6 +13,7 @@ namespace ForumPortal.Web.Admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			Response.Cookies["Admin"].Expires = DateTime.Now.AddDays(-1);
+			Session.Remove("Admin");
 			Response.Redirect(@"../Index.aspx");
 		}
 

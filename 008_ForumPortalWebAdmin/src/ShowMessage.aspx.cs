@@ -14,11 +14,14 @@ namespace ForumPortal.Web.Admin
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Request.Cookies["Admin"] == null)
+			if (Session["Admin"] == null)
 				Response.Redirect(@"../AdminLogin.aspx");
 			string message = Request.QueryString["msg"];
-			lblMessage.Text = "<li>" + message + "</li>";
-			lblMessage.Text += "<li><a href=" + Request.UrlReferrer.ToString() + ">返回上一页</a></li>";
+			lblMessage.Text = "<li>" + HttpUtility.HtmlEncode(message) + "</li>";
+			if (Request.UrlReferrer != null)
+				lblMessage.Text += "<li><a href=\"" + HttpUtility.HtmlEncode(Request.UrlReferrer.ToString()) + "\">返回上一页</a></li>";
+			else
+				lblMessage.Text += "<li><a href=\"javascript:history.back()\">返回上一页</a></li>";
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
 using Xunit;
 
 namespace ForumPortal.Tests
@@ -44,17 +46,28 @@ namespace ForumPortal.Tests
 			Assert.Equal("-1", b.Ajax("ForumPortal.BLL.Admin", "CheckAdmin", "admin", "admin888", wrong));
 			Assert.Equal("用户名或密码错误", b.Login("admin", "wrong"));
 			Assert.Null(b.Cookies.GetCookies(new Uri(site.BaseUrl))["Admin"]);
+
+			// Only the code that the site drew counts, and only once: a made-up cookie and a used code fail.
+			var forger = site.NewBrowser();
+			forger.Cookies.Add(new Uri(site.BaseUrl), new Cookie("CheckCode", Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("1234")))));
+			Assert.Equal("-1", forger.Ajax("ForumPortal.BLL.Admin", "CheckAdmin", "admin", "admin888", "1234"));
+			Assert.Equal("1", b.Login());
+			code = Browser.CodeOf(b.Cookies.GetCookies(new Uri(site.BaseUrl))["CheckCode"].Value);
+			Assert.Equal("-1", b.Ajax("ForumPortal.BLL.Admin", "CheckAdmin", "admin", "admin888", code));
 		}
 
 		[Fact]
-		public void EveryAdminPageSendsAVisitorWithoutTheCookieToTheLoginPage()
+		public void EveryAdminPageSendsAVisitorWhoHasNotLoggedInToTheLoginPage()
 		{
+			// A cookie named Admin that the visitor made himself does not let him in.
 			var pages = Directory.GetFiles(site.PathOf("Admin"), "*.aspx").Select(Path.GetFileName)
 				.Where(p => p != "Logout.aspx").ToList();
 			Assert.Contains("Setting.aspx", pages);
 			foreach (string page in pages)
 			{
-				var response = site.NewBrowser().Send(HttpMethod.Get, "Admin/" + page);
+				var visitor = site.NewBrowser();
+				visitor.Cookies.Add(new Uri(site.BaseUrl), new Cookie("Admin", "Admin_Login"));
+				var response = visitor.Send(HttpMethod.Get, "Admin/" + page);
 				Assert.True(response.StatusCode == HttpStatusCode.Found, page + ": " + response.StatusCode);
 				Assert.Equal(site.BaseUrl + "AdminLogin.aspx", new Uri(response.RequestMessage.RequestUri, response.Headers.Location).ToString());
 			}
@@ -82,7 +95,15 @@ namespace ForumPortal.Tests
 			b.Get("Admin/Main.aspx");
 			string page = b.Get("Admin/ShowMessage.aspx?msg=" + Uri.EscapeDataString("操作成功"));
 			Assert.Contains("<li>操作成功</li>", page);
-			Assert.Contains("<a href=" + site.BaseUrl + "Admin/Main.aspx>返回上一页</a>", page);
+			Assert.Contains("<a href=\"" + site.BaseUrl + "Admin/Main.aspx\">返回上一页</a>", page);
+
+			// The message and the referrer are shown as text; with no referrer the link goes back in the history.
+			b.LastUrl = site.BaseUrl + "Admin/Main.aspx?x=1%20onclick=alert(1)";
+			page = b.Get("Admin/ShowMessage.aspx?msg=" + Uri.EscapeDataString("A&B"));
+			Assert.Contains("<li>A&amp;B</li>", page);
+			Assert.Contains("<a href=\"" + site.BaseUrl + "Admin/Main.aspx?x=1 onclick=alert(1)\">返回上一页</a>", page);
+			b.LastUrl = null;
+			Assert.Contains("<a href=\"javascript:history.back()\">返回上一页</a>", b.Get("Admin/ShowMessage.aspx?msg=1"));
 		}
 	}
 }

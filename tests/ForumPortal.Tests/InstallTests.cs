@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -28,28 +27,23 @@ namespace ForumPortal.Tests
 			var browser = site.NewBrowser();
 			Assert.Contains("ForumPortal.BLL.Setup.SetForumInfo=", browser.Get("Install.aspx"));
 			File.Copy(site.PathOf("bbs/data/dvbbs.mdb"), site.PathOf("bbs/data/forum.mdb"));
+			// An admin's Web.Config may hold comments among its settings.
+			string config = site.PathOf("Web.Config");
+			File.WriteAllText(config, File.ReadAllText(config).Replace("<appSettings>", "<appSettings>\n\t\t<!-- 论坛数据库 -->"));
+			site.WaitForRestart();
 
 			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "SetForumInfo", "forum.mdb", "bbs"));
-			string config = File.ReadAllText(site.PathOf("Web.Config"));
-			Assert.Contains("value=\"~/bbs/data/forum.mdb\"", config);
-			Assert.Contains("key=\"ForumFolder\" value=\"bbs\"", config);
+			Assert.Contains("value=\"~/bbs/data/forum.mdb\"", File.ReadAllText(config));
+			Assert.Contains("key=\"ForumFolder\" value=\"bbs\"", File.ReadAllText(config));
 			site.WaitForRestart();
 
 			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
-			Assert.Contains("|IsShow|", Sqlite(site.PathOf("bbs/data/forum.mdb"), "PRAGMA table_info(Dv_Board)"));
-			Assert.DoesNotContain("|IsShow|", Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "PRAGMA table_info(Dv_Board)"));
+			Assert.Contains("|IsShow|", SiteFixture.Sqlite(site.PathOf("bbs/data/forum.mdb"), "PRAGMA table_info(Dv_Board)"));
+			Assert.DoesNotContain("|IsShow|", SiteFixture.Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "PRAGMA table_info(Dv_Board)"));
 			Assert.Contains("duplicate column name: IsShow", browser.Ajax("ForumPortal.BLL.Setup", "UpdateDataBase"));
 
 			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Setup", "DelInstallFile"));
 			Assert.False(File.Exists(site.PathOf("Install.aspx")));
-		}
-
-		private static string Sqlite(string database, string sql)
-		{
-			var sqlite = Process.Start(new ProcessStartInfo("sqlite3", new[] { database, sql }) { RedirectStandardOutput = true });
-			string output = sqlite.StandardOutput.ReadToEnd();
-			sqlite.WaitForExit();
-			return output;
 		}
 	}
 }

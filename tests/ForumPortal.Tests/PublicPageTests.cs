@@ -37,6 +37,12 @@ namespace ForumPortal.Tests
 			Assert.Contains("顶部广告", page);
 			Assert.Contains("首页广告", page);
 			Assert.DoesNotContain("lblBoardLogo", page);
+			// an announcement made before ten o'clock keeps its whole date
+			site.Restoring("bbs/data/dvbbs.mdb", () =>
+			{
+				SiteFixture.Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "UPDATE Dv_BbsNews SET AddTime='2006-05-09 8:15:00' WHERE Id=4");
+				Assert.Contains("<a href='Announce.aspx?id=4'>Photo contes..</a> 2006-05-09</li>", FreshBrowser().Get("Index.aspx"));
+			});
 
 			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Board", "SetShowBoard", "3"));
 			page = browser.Get("Index.aspx");
@@ -75,6 +81,16 @@ namespace ForumPortal.Tests
 			Assert.Contains(">Sample topic 06</a>", second);
 			Assert.DoesNotContain(">Sample topic 16</a>", second);
 			Assert.Contains("ShowListPage('List.aspx?BID=3&Page=',2,10,25)", second);
+
+			// A pinned topic among the newest is not counted in the pages that are skipped.
+			site.Restoring("bbs/data/dvbbs.mdb", () =>
+			{
+				SiteFixture.Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "UPDATE Dv_Topic SET IsTop=1 WHERE TopicID=125");
+				Assert.Contains(">Sample topic 15</a>", FreshBrowser().Get("List_3.aspx"));
+				second = FreshBrowser().Get("List.aspx?BID=3&Page=2");
+				Assert.DoesNotContain(">Sample topic 15</a>", second);
+				Assert.Contains(">Sample topic 14</a>", second);
+			});
 		}
 
 		[Fact]
@@ -123,6 +139,15 @@ namespace ForumPortal.Tests
 			Assert.EndsWith("/Error.aspx", browser.LastUrl);
 			Assert.Contains("<title>错误提示信息 - 论坛门户</title>", page);
 			Assert.Contains("<li>" + message + "</li>", page);
+		}
+
+		[Fact]
+		public void ErrorPageLinksBackToThePageTheVisitorCameFrom()
+		{
+			var browser = site.NewBrowser();
+			browser.LastUrl = site.BaseUrl + "Index.aspx?x=1%20onclick=alert(1)";
+			Assert.Contains("<li><a href=\"" + site.BaseUrl + "Index.aspx?x=1 onclick=alert(1)\">返回上一页</a></li>", browser.Get("List.aspx"));
+			Assert.Contains("<li><a href='Index.aspx'>返回首页</a></li>", site.NewBrowser().Get("List.aspx"));
 		}
 
 		[Fact]

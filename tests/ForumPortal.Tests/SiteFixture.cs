@@ -110,6 +110,15 @@ namespace ForumPortal.Tests
 			}
 		}
 
+		/// <summary>Runs sql on an SQLite database with the sqlite3 tool and returns what it prints.</summary>
+		public static string Sqlite(string database, string sql)
+		{
+			var sqlite = Process.Start(new ProcessStartInfo("sqlite3", new[] { database, sql }) { RedirectStandardOutput = true });
+			string output = sqlite.StandardOutput.ReadToEnd();
+			sqlite.WaitForExit();
+			return output;
+		}
+
 		public string PathOf(string relative)
 		{
 			return Path.Combine(RunFolder, relative);

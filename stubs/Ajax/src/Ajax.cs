@@ -49,9 +49,9 @@ namespace Ajax
 
 	/// <summary>
 	/// Creates the posted type with its parameterless constructor and sends back the string result of
-	/// the posted [AjaxMethod] method, called with the posted string arguments.
+	/// the posted [AjaxMethod] method, called with the posted string arguments and the session state.
 	/// </summary>
-	public class AjaxHandler : IHttpHandler
+	public class AjaxHandler : IHttpHandler, System.Web.SessionState.IRequiresSessionState
 	{
 		public bool IsReusable
 		{

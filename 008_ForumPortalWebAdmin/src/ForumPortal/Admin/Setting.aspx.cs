@@ -23,7 +23,7 @@ namespace ForumPortal.Admin
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Request.Cookies["Admin"] == null)
+			if (Session["Admin"] == null)
 				Response.Redirect(@"../AdminLogin.aspx");
 			//绑定站点设置
 			if (!Page.IsPostBack)
