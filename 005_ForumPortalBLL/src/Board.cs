@@ -107,6 +107,8 @@ namespace ForumPortal.BLL
 		[Ajax.AjaxMethod]
 		public string SetShowBoard(string strBoardID)
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			IBoard board=ForumPortal.DALFactory.Board.Create();
 			int boardID=Convert.ToInt32(strBoardID);
 			string status=board.SetBoardDisplay(boardID, true);
@@ -118,6 +120,8 @@ namespace ForumPortal.BLL
 		[Ajax.AjaxMethod]
 		public string DelShowBoard(string strBoardID)
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			IBoard board=ForumPortal.DALFactory.Board.Create();
 			int boardID=Convert.ToInt32(strBoardID);
 			string status=board.SetBoardDisplay(boardID, false);
@@ -136,6 +140,8 @@ namespace ForumPortal.BLL
 		[Ajax.AjaxMethod]
 		public string SetBoardCollected(string strBoardID)
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			IBoard board=ForumPortal.DALFactory.Board.Create();
 			int boardID=Convert.ToInt32(strBoardID);
 			string status=board.SetBoardCollect(boardID, true);
@@ -146,6 +152,8 @@ namespace ForumPortal.BLL
 		[Ajax.AjaxMethod]
 		public string SetBoardDel(string strBoardID)
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			IBoard board=ForumPortal.DALFactory.Board.Create();
 			int boardID=Convert.ToInt32(strBoardID);
 			string status=board.SetBoardCollect(boardID, false);

@@ -3,6 +3,7 @@ using System.Web;
 using System.Xml;
 using ForumPortal.Model;
 using ForumPortal.Utility;
+using ForumPortal.Config;
 using Ajax;
 
 namespace ForumPortal.BLL
@@ -79,6 +80,8 @@ namespace ForumPortal.BLL
 		[Ajax.AjaxMethod]
 		public string AddLink(string linkName, string linkUrl, string linkLogo, string linkType, string linkDescription)
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			linkName=CleanString.InputText(linkName.Trim());
 			linkUrl=CleanString.InputText(linkUrl.Trim());
 			linkLogo=CleanString.InputText(linkLogo.Trim());

@@ -4,6 +4,7 @@ using System.Web;
 using System.Xml;
 using ForumPortal.Model;
 using ForumPortal.Utility;
+using ForumPortal.Config;
 using Ajax;
 
 namespace ForumPortal.BLL
@@ -118,6 +119,8 @@ namespace ForumPortal.BLL
         [AjaxMethod]
         public string SetDefault(string folderName)
         {
+            if (HttpContext.Current.Session["Admin"]==null)
+                return Globals.NOTLOGIN;
             string msg = string.Empty;
 
             Styles s = new Styles();
@@ -149,6 +152,8 @@ namespace ForumPortal.BLL
         [AjaxMethod]
         public string DeleteSkin(string folderName)
         {
+            if (HttpContext.Current.Session["Admin"]==null)
+                return Globals.NOTLOGIN;
             string msg = "存在错误";
             Styles s = new Styles();
 
@@ -180,6 +185,8 @@ namespace ForumPortal.BLL
         [AjaxMethod]
         public string AddSkin(string skinName,string folderName)
         {
+            if (HttpContext.Current.Session["Admin"]==null)
+                return Globals.NOTLOGIN;
             string msg=string.Empty;
             if (skinName.Trim() == string.Empty || skinName.Trim()=="" || folderName.Trim()==string.Empty ||folderName.Trim()=="")
                 return "请填写完整信息";

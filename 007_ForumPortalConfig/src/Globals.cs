@@ -33,6 +33,11 @@ namespace ForumPortal.Config
 		public const string FAILD = "-1";
 
 		/// <summary>
+		/// 管理的Ajax方法未登录后台时的回答
+		/// </summary>
+		public const string NOTLOGIN = "请先登录后台";
+
+		/// <summary>
 		/// 数据库类型
 		/// </summary>
 		public const string DALTYPE = "ForumPortal.Ole";

@@ -28,6 +28,8 @@ namespace ForumPortal.Config
 		[AjaxMethod]
 		public string CleanAllCache()
 		{
+			if (HttpContext.Current.Session["Admin"]==null)
+				return Globals.NOTLOGIN;
 			// Exposed to Ajax.NET callers. Removing an absent key does nothing. These keys must
 			// match the ones used where page data is cached. "CacheTimes" is included so edited
 			// times are reread, but "NumConfig" is not.
@@ -49,7 +51,7 @@ namespace ForumPortal.Config
 			HttpContext.Current.Cache.Remove("CacheTimes");
 			HttpContext.Current.Cache.Remove("DefaultSkinFolder");
 			HttpContext.Current.Cache.Remove("AllNewPicture");
-			// Always "1", the same text as Globals.SUCCESS.
+			// Once the admin has logged in, always "1", the same text as Globals.SUCCESS.
 			string result="1";
 
 			return result;

@@ -71,6 +71,11 @@ namespace ForumPortal.Tests
 				Assert.True(response.StatusCode == HttpStatusCode.Found, page + ": " + response.StatusCode);
 				Assert.Equal(site.BaseUrl + "AdminLogin.aspx", new Uri(response.RequestMessage.RequestUri, response.Headers.Location).ToString());
 			}
+			// nor do the Ajax methods of the admin pages answer him
+			var caller = site.NewBrowser();
+			caller.Cookies.Add(new Uri(site.BaseUrl), new Cookie("Admin", "Admin_Login"));
+			Assert.Equal("请先登录后台", caller.Ajax("ForumPortal.BLL.Styles", "SetDefault", "default"));
+			Assert.Equal("请先登录后台", caller.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
 		}
 
 		[Fact]

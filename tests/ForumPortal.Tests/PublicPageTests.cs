@@ -44,7 +44,7 @@ namespace ForumPortal.Tests
 				Assert.Contains("<a href='Announce.aspx?id=4'>Photo contes..</a> 2006-05-09</li>", FreshBrowser().Get("Index.aspx"));
 			});
 
-			Assert.Equal("1", browser.Ajax("ForumPortal.BLL.Board", "SetShowBoard", "3"));
+			Assert.Equal("1", site.AdminBrowser().Ajax("ForumPortal.BLL.Board", "SetShowBoard", "3"));
 			page = browser.Get("Index.aspx");
 			Assert.Matches("lblBoardLogo[^>]*><img src=bbs/images/logo1.gif /></span> <a href='List_3.aspx'>Main Board</a></h4>\\s*<ul>\\s*<li><a href='Article_125.aspx'>Sample topic 25</a>", page);
 		}
@@ -174,18 +174,23 @@ namespace ForumPortal.Tests
 		private string HomeWhile(string file, Action<string> change)
 		{
 			string page = null;
+			// The admin logs in first, while the database is there.
+			var admin = site.AdminBrowser();
 			site.Restoring(file, () =>
 			{
 				change(site.PathOf(file));
-				page = FreshBrowser().Get("Index.aspx");
+				page = FreshBrowser(admin).Get("Index.aspx");
 			});
 			return page;
 		}
 
-		/// <summary>The BLL keeps the settings and lists in HttpContext.Cache for minutes.</summary>
-		private Browser FreshBrowser()
+		/// <summary>
+		/// The BLL keeps the settings and lists in HttpContext.Cache for minutes; an admin's browser
+		/// (the given one, or a new one) clears them.
+		/// </summary>
+		private Browser FreshBrowser(Browser admin = null)
 		{
-			var browser = site.NewBrowser();
+			var browser = admin ?? site.AdminBrowser();
 			Assert.Equal("1", browser.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
 			return browser;
 		}

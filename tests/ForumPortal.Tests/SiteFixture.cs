@@ -144,7 +144,7 @@ namespace ForumPortal.Tests
 					File.Move(kept, path, true);
 				else
 					File.Delete(path);
-				Assert.Equal("1", NewBrowser().Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
+				Assert.Equal("1", AdminBrowser().Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
 			}
 		}
 	}
