@@ -63,19 +63,17 @@ namespace ForumPortal.Tests
 			var pages = Directory.GetFiles(site.PathOf("Admin"), "*.aspx").Select(Path.GetFileName)
 				.Where(p => p != "Logout.aspx").ToList();
 			Assert.Contains("Setting.aspx", pages);
+			var visitor = site.NewBrowser();
+			visitor.Cookies.Add(new Uri(site.BaseUrl), new Cookie("Admin", "Admin_Login"));
 			foreach (string page in pages)
 			{
-				var visitor = site.NewBrowser();
-				visitor.Cookies.Add(new Uri(site.BaseUrl), new Cookie("Admin", "Admin_Login"));
 				var response = visitor.Send(HttpMethod.Get, "Admin/" + page);
 				Assert.True(response.StatusCode == HttpStatusCode.Found, page + ": " + response.StatusCode);
 				Assert.Equal(site.BaseUrl + "AdminLogin.aspx", new Uri(response.RequestMessage.RequestUri, response.Headers.Location).ToString());
 			}
 			// nor do the Ajax methods of the admin pages answer him
-			var caller = site.NewBrowser();
-			caller.Cookies.Add(new Uri(site.BaseUrl), new Cookie("Admin", "Admin_Login"));
-			Assert.Equal("请先登录后台", caller.Ajax("ForumPortal.BLL.Styles", "SetDefault", "default"));
-			Assert.Equal("请先登录后台", caller.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
+			Assert.Equal("请先登录后台", visitor.Ajax("ForumPortal.BLL.Styles", "SetDefault", "default"));
+			Assert.Equal("请先登录后台", visitor.Ajax("ForumPortal.Config.WebCache", "CleanAllCache"));
 		}
 
 		[Fact]

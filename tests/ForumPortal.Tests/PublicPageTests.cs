@@ -86,8 +86,9 @@ namespace ForumPortal.Tests
 			site.Restoring("bbs/data/dvbbs.mdb", () =>
 			{
 				SiteFixture.Sqlite(site.PathOf("bbs/data/dvbbs.mdb"), "UPDATE Dv_Topic SET IsTop=1 WHERE TopicID=125");
-				Assert.Contains(">Sample topic 15</a>", FreshBrowser().Get("List_3.aspx"));
-				second = FreshBrowser().Get("List.aspx?BID=3&Page=2");
+				var fresh = FreshBrowser();
+				Assert.Contains(">Sample topic 15</a>", fresh.Get("List_3.aspx"));
+				second = fresh.Get("List.aspx?BID=3&Page=2");
 				Assert.DoesNotContain(">Sample topic 15</a>", second);
 				Assert.Contains(">Sample topic 14</a>", second);
 			});
