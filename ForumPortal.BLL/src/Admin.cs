@@ -35,8 +35,8 @@ namespace ForumPortal.BLL
 				status="-1";//验证码错误
 			else
 			{
-				IAdmin auser=ForumPortal.DALFactory.Admin.Create();
-				string result=auser.CheckAdminLogin(adminName, pwd);
+				IAdmin admin=ForumPortal.DALFactory.Admin.Create();
+				string result=admin.CheckAdminLogin(adminName, pwd);
 				if (result=="1")
 				{
 					SetCookie();

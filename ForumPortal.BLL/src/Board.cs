@@ -33,8 +33,8 @@ namespace ForumPortal.BLL
 			}
 			else
 			{
-				IBoard abo=ForumPortal.DALFactory.Board.Create();
-				bs=abo.GetShowBoard(isShow);
+				IBoard board=ForumPortal.DALFactory.Board.Create();
+				bs=board.GetShowBoard(isShow);
 			}
 			return bs;
 		}
@@ -56,8 +56,8 @@ namespace ForumPortal.BLL
 			}
 			else
 			{
-				IBoard ibd=ForumPortal.DALFactory.Board.Create();
-				bs=ibd.GetAllBoard(parentID);
+				IBoard board=ForumPortal.DALFactory.Board.Create();
+				bs=board.GetAllBoard(parentID);
 			}
 			return bs;
 		}

@@ -24,8 +24,8 @@ namespace ForumPortal.BLL
 			{
 				IForum fm=ForumPortal.DALFactory.Forum.Create();
 				fi=fm.GetForumInfo();
-				WebCache wachech=new WebCache();
-				CacheTimes freshtimes=wachech.GetForeCacheTimes();
+				WebCache webcache=new WebCache();
+				CacheTimes freshtimes=webcache.GetForeCacheTimes();
 				HttpContext.Current.Cache.Insert("ForumInfo", fi, null, DateTime.Now.AddMinutes(freshtimes.ForumInfo), TimeSpan.Zero);
 			}
 			return fi;

@@ -36,8 +36,8 @@ namespace ForumPortal.BLL
 			}
 			else
 			{
-				IPicture ipic=ForumPortal.DALFactory.Picture.Create();
-				pis=ipic.GetNewPic(parentID, num.AllNewPicNum);
+				IPicture pic=ForumPortal.DALFactory.Picture.Create();
+				pis=pic.GetNewPic(parentID, num.AllNewPicNum);
 			}
 			return pis;
 		}

@@ -63,11 +63,11 @@ namespace ForumPortal.BLL
 		private static string UpdateConfig(string dataBaseName, string bbsFolderName)
 		{
 			string status;
-			string fonfigFile=System.Web.HttpContext.Current.Server.MapPath("~/Web.Config");
+			string configFile=System.Web.HttpContext.Current.Server.MapPath("~/Web.Config");
 			XmlDocument xDoc=new XmlDocument();
 			try
 			{
-				xDoc.Load(fonfigFile);
+				xDoc.Load(configFile);
 				XmlNodeList xnl=	xDoc.SelectNodes("configuration/appSettings/add");
 				foreach (XmlNode xn in xnl)
 				{
@@ -83,7 +83,7 @@ namespace ForumPortal.BLL
 					}
 				}
 				
-				xDoc.Save(fonfigFile);
+				xDoc.Save(configFile);
 				status="1";
 			}
 			catch (Exception e)

@@ -25,35 +25,35 @@ namespace ForumPortal.BLL
         /// <returns></returns>
         public string GetDefaultSkinFolder()
         {
-            string zdpfwj = string.Empty;
+            string skinFolder = string.Empty;
             
-            zdpfwj = (string)HttpContext.Current.Cache["DefaultSkinFolder"];
-            if (zdpfwj != null)
+            skinFolder = (string)HttpContext.Current.Cache["DefaultSkinFolder"];
+            if (skinFolder != null)
 
-                return zdpfwj;
+                return skinFolder;
 
-            zdpfwj = DefaultSkinFolder();
+            skinFolder = DefaultSkinFolder();
 
             //A failed read gives an empty name, which is not kept
-            if (zdpfwj != string.Empty)
-                HttpContext.Current.Cache["DefaultSkinFolder"] = zdpfwj;
+            if (skinFolder != string.Empty)
+                HttpContext.Current.Cache["DefaultSkinFolder"] = skinFolder;
 
-            return zdpfwj;
+            return skinFolder;
             
         }
 
         private string DefaultSkinFolder()
         {
-            string zdpfwj = string.Empty;
+            string skinFolder = string.Empty;
 
             XmlDocument doc = new XmlDocument();
             try
             {
                 doc.Load(xmlPath);
                 XmlNode node = doc.SelectSingleNode("webstyle/defaultstyle");
-                zdpfwj = node.InnerText;
+                skinFolder = node.InnerText;
 
-                return zdpfwj;
+                return skinFolder;
             }
             catch (Exception ex)
             {

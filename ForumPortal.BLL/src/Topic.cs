@@ -46,7 +46,7 @@ namespace ForumPortal.BLL
             NumSetting n = new NumSetting();
             NumConfig nc = n.GetForeNumConfig();
             
-            TopicInfos tfs;
+            TopicInfos topics;
             int num;
             if (parentID == 0)
                 num = nc.AllNewTopicNum;
@@ -55,24 +55,24 @@ namespace ForumPortal.BLL
             
             if (parentID == 0)
             {
-                tfs = (TopicInfos)HttpContext.Current.Cache["AllNewTopic"];
-                if (tfs == null)
+                topics = (TopicInfos)HttpContext.Current.Cache["AllNewTopic"];
+                if (topics == null)
                 {
                     ITopic t = ForumPortal.DALFactory.Topic.Create();
-                    tfs = t.GetNewTopic(parentID, num);
+                    topics = t.GetNewTopic(parentID, num);
 
                     WebCache c = new WebCache();
                     CacheTimes cachetimes = c.GetForeCacheTimes();
 
-                    HttpContext.Current.Cache.Insert("AllNewTopic", tfs, null, DateTime.Now.AddMinutes(cachetimes.AllNewTopic), System.TimeSpan.Zero);
+                    HttpContext.Current.Cache.Insert("AllNewTopic", topics, null, DateTime.Now.AddMinutes(cachetimes.AllNewTopic), System.TimeSpan.Zero);
                 }
             }
             else
             {
                 ITopic t = ForumPortal.DALFactory.Topic.Create();
-                tfs = t.GetNewTopic(parentID, num);
+                topics = t.GetNewTopic(parentID, num);
             }
-            return tfs;
+            return topics;
         }
         //获得最新贴
 
@@ -81,15 +81,15 @@ namespace ForumPortal.BLL
             NumSetting n = new NumSetting();
             NumConfig nc = n.GetForeNumConfig();
 
-            TopicInfos tfs;
+            TopicInfos topics;
             int num;
 
             num = nc.CatBoardTopicNum;
             
             ITopic t = ForumPortal.DALFactory.Topic.Create();
-            tfs = t.GetNewTopic(parentID, num);
+            topics = t.GetNewTopic(parentID, num);
 
-            return tfs;
+            return topics;
         }
 
         //获取热点帖子
@@ -98,29 +98,29 @@ namespace ForumPortal.BLL
             NumSetting n = new NumSetting();
             NumConfig nc = n.GetForeNumConfig();
 
-            TopicInfos tfs;
+            TopicInfos topics;
             
             if (parentID == 0)
             {
-                tfs = (TopicInfos)HttpContext.Current.Cache["AllHotTopic"];
-                if (tfs == null)
+                topics = (TopicInfos)HttpContext.Current.Cache["AllHotTopic"];
+                if (topics == null)
                 {
                     ITopic t = ForumPortal.DALFactory.Topic.Create();
-                    tfs = t.GetHotTopic(parentID, nc.AllHotTopicNum);
+                    topics = t.GetHotTopic(parentID, nc.AllHotTopicNum);
 
                     WebCache c = new WebCache();
                     CacheTimes cachetimes = c.GetForeCacheTimes();
 
-                    HttpContext.Current.Cache.Insert("AllHotTopic", tfs, null, DateTime.Now.AddMinutes(cachetimes.AllHotTopic), System.TimeSpan.Zero);
+                    HttpContext.Current.Cache.Insert("AllHotTopic", topics, null, DateTime.Now.AddMinutes(cachetimes.AllHotTopic), System.TimeSpan.Zero);
                 }
             }
             else
             {
                 ITopic t = ForumPortal.DALFactory.Topic.Create();
-                tfs = t.GetHotTopic(parentID, nc.AllHotTopicNum);
+                topics = t.GetHotTopic(parentID, nc.AllHotTopicNum);
             }
 
-            return tfs;
+            return topics;
         }
 
         //获取精华帖
@@ -129,28 +129,28 @@ namespace ForumPortal.BLL
             NumSetting n = new NumSetting();
             NumConfig nc = n.GetForeNumConfig();
 
-            TopicInfos tfs;
+            TopicInfos topics;
             if (parentID == 0)
             {
-                tfs = (TopicInfos)HttpContext.Current.Cache["AllBestTopic"];
-                if (tfs == null)
+                topics = (TopicInfos)HttpContext.Current.Cache["AllBestTopic"];
+                if (topics == null)
                 {
                     ITopic t = ForumPortal.DALFactory.Topic.Create();
-                    tfs = t.GetBestTopic(parentID, nc.AllBestTopicNum);
+                    topics = t.GetBestTopic(parentID, nc.AllBestTopicNum);
 
                     WebCache c = new WebCache();
                     CacheTimes cachetimes = c.GetForeCacheTimes();
 
-                    HttpContext.Current.Cache.Insert("AllBestTopic", tfs, null, DateTime.Now.AddMinutes(cachetimes.AllBestTopic), System.TimeSpan.Zero);
+                    HttpContext.Current.Cache.Insert("AllBestTopic", topics, null, DateTime.Now.AddMinutes(cachetimes.AllBestTopic), System.TimeSpan.Zero);
                     
                 }
             }
             else
             {
                 ITopic t = ForumPortal.DALFactory.Topic.Create();
-                tfs = t.GetBestTopic(parentID, nc.BoardBestTopicNum);
+                topics = t.GetBestTopic(parentID, nc.BoardBestTopicNum);
             }
-            return tfs;
+            return topics;
         }
         //获取帖子列表
         public TopicInfos GetTopicList(int parentID, int pageIndex)
@@ -160,17 +160,17 @@ namespace ForumPortal.BLL
 
             ITopic t=ForumPortal.DALFactory.Topic.Create();
 
-            TopicInfos tfs = t.GetTopicList(parentID, pageIndex,nc.PageSize);
+            TopicInfos topics = t.GetTopicList(parentID, pageIndex,nc.PageSize);
 
-            return tfs;
+            return topics;
         }
         //获取置顶帖子
         public TopicInfos GetTopTopicList(int parentID)
         {
             ITopic t = ForumPortal.DALFactory.Topic.Create();
 
-            TopicInfos tfs = t.GetTopTopicList(parentID);
-            return tfs;
+            TopicInfos topics = t.GetTopTopicList(parentID);
+            return topics;
         }
 
     }

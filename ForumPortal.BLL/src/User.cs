@@ -29,8 +29,8 @@ namespace ForumPortal.BLL
                 item = new UserInfos();
                 item = GetSortUser();
                 WebCache webCache = new WebCache();
-                CacheTimes cm = webCache.GetForeCacheTimes();
-                HttpContext.Current.Cache.Insert("SortUser", item, null, DateTime.Now.AddMinutes(cm.SortUser), TimeSpan.Zero);
+                CacheTimes cacheTimes = webCache.GetForeCacheTimes();
+                HttpContext.Current.Cache.Insert("SortUser", item, null, DateTime.Now.AddMinutes(cacheTimes.SortUser), TimeSpan.Zero);
             }
             return item;
 

@@ -52,16 +52,16 @@ namespace ForumPortal.Controls
 
 		private void BindCategoryAndBoard()
 		{
-			Board borad = new Board();
+			Board board = new Board();
 			BoardInfos bInfos;
 
 			//绑定板块
-			bInfos = borad.GetAllBoard(0);
+			bInfos = board.GetAllBoard(0);
 			rpBoardList.DataSource = bInfos.GetBoardInfos();
 			rpBoardList.DataBind();
 
 			//绑定分类
-			bInfos = borad.GetCategoryList();
+			bInfos = board.GetCategoryList();
 			rpCategoryList.DataSource = bInfos.GetBoardInfos();
 			rpCategoryList.DataBind();
 		}

@@ -35,9 +35,9 @@ namespace ForumPortal.Controls
 			WebGlobals.Nav = "当前位置: <a href=Index.aspx>首页</a> → 错误提示信息";
 			string message = Globals.ErrorMessage;
 			lblMessage.Text = "<li>"+message+"</li>";
-			object ref_u = HttpContext.Current.Request.UrlReferrer;
-			if(ref_u != null) { 
-				lblMessage.Text += "<li><a href=\""+HttpUtility.HtmlEncode(ref_u.ToString())+"\">返回上一页</a></li>";
+			Uri referrer = HttpContext.Current.Request.UrlReferrer;
+			if(referrer != null) { 
+				lblMessage.Text += "<li><a href=\""+HttpUtility.HtmlEncode(referrer.ToString())+"\">返回上一页</a></li>";
 			} else {
 				lblMessage.Text += "<li><a href='Index.aspx'>返回首页</a></li>";
 			}

@@ -30,7 +30,7 @@ namespace ForumPortal.Controls
 		//热贴
 		private TopicInfos HotTopic;
 		//公告
-		private AnnounceInfos Ans;
+		private AnnounceInfos Announces;
 		//最新图片
 		private PictureInfos NewPicture;
 		//精华贴
@@ -144,8 +144,8 @@ namespace ForumPortal.Controls
 		private void BindAnnounce()
 		{
 			Announce announce = new Announce();
-			Ans = announce.GetAnnounce();
-			rpAnnounce.DataSource = Ans.GetAnnounces();
+			Announces = announce.GetAnnounce();
+			rpAnnounce.DataSource = Announces.GetAnnounces();
 			rpAnnounce.DataBind();
 		}
 

@@ -25,9 +25,9 @@ namespace ForumPortal.Model
 		}
 
 		/// <summary>
-		/// Despite the name, this checks for this picture, matched by reference.
+		/// Checks for this picture, matched by reference.
 		/// </summary>
-		public bool ContainsTopic(PictureInfo p)
+		public bool ContainsPicture(PictureInfo p)
 		{
 			return arrPicture.Contains(p);
 		}

@@ -406,8 +406,8 @@ namespace ForumPortal.Ole
 		{
 			string strSql;
 			string[] setting;
-			CategoryAndBoard theCateGoryAndBoard=new CategoryAndBoard();
-			theCateGoryAndBoard.BoardID=boardID;
+			CategoryAndBoard theCategoryAndBoard=new CategoryAndBoard();
+			theCategoryAndBoard.BoardID=boardID;
 			OleDbConnection conn=GetConn();
 			strSql="SELECT BoardType,ReadMe,ParentID,Board_Setting FROM Dv_Board WHERE IsShow>-1 AND BoardID="+boardID;
 			OleDbCommand cmd=new OleDbCommand(strSql,conn);
@@ -420,40 +420,40 @@ namespace ForumPortal.Ole
 					setting=dataReader["Board_Setting"].ToString().Split(',');
 					if(setting[1]!="1" && setting[2]!="1")
 					{
-						theCateGoryAndBoard.CategoryID=Convert.ToInt32(dataReader["ParentID"].ToString());
-						theCateGoryAndBoard.BoardName=dataReader["BoardType"].ToString();
-						theCateGoryAndBoard.BoardReadme=dataReader["ReadMe"].ToString();
+						theCategoryAndBoard.CategoryID=Convert.ToInt32(dataReader["ParentID"].ToString());
+						theCategoryAndBoard.BoardName=dataReader["BoardType"].ToString();
+						theCategoryAndBoard.BoardReadme=dataReader["ReadMe"].ToString();
 						dataReader.Close();
-						cmd.CommandText="SELECT Top 1 BoardType,ReadMe,Board_Setting FROM Dv_Board WHERE IsShow>-1 AND BoardID="+theCateGoryAndBoard.CategoryID;
+						cmd.CommandText="SELECT Top 1 BoardType,ReadMe,Board_Setting FROM Dv_Board WHERE IsShow>-1 AND BoardID="+theCategoryAndBoard.CategoryID;
 						dataReader=cmd.ExecuteReader();
 						if(dataReader.Read())
 						{
 							setting=dataReader["Board_Setting"].ToString().Split(',');
 							if(setting[1]!="1" && setting[2]!="1")
 							{
-								theCateGoryAndBoard.CategoryName=dataReader["BoardType"].ToString();
-								theCateGoryAndBoard.CategoryReadme=dataReader["ReadMe"].ToString();
+								theCategoryAndBoard.CategoryName=dataReader["BoardType"].ToString();
+								theCategoryAndBoard.CategoryReadme=dataReader["ReadMe"].ToString();
 							}
 							else
-								theCateGoryAndBoard.CategoryID=-2;//父论坛已被删除														
+								theCategoryAndBoard.CategoryID=-2;//父论坛已被删除														
 						}
 						else
-							theCateGoryAndBoard.CategoryID=-1;//父论坛不存在
+							theCategoryAndBoard.CategoryID=-1;//父论坛不存在
 					}
 					else
-						theCateGoryAndBoard.BoardID=-2;//论坛已被删除
+						theCategoryAndBoard.BoardID=-2;//论坛已被删除
 				}
 				else
-					theCateGoryAndBoard.BoardID=-1;//论坛不存在
+					theCategoryAndBoard.BoardID=-1;//论坛不存在
 
 				dataReader.Close();
 				conn.Close();				
-				return theCateGoryAndBoard;
+				return theCategoryAndBoard;
 			}
 			catch(Exception ex)
 			{
 				DebugHelper.AddException(ex.Message,"Board.GetCategoryAndBoard()");
-				return theCateGoryAndBoard;
+				return theCategoryAndBoard;
 			}
 			finally	
 			{

@@ -189,10 +189,10 @@ namespace ForumPortal.Ole
                     {
                         // Needs at least three comma-separated fields. Fewer throws, and the
                         // caught exception ends the list at the rows read so far.
-                        string[] Topic_Setting = reader["Board_Setting"].ToString().Split(',');
+                        string[] setting = reader["Board_Setting"].ToString().Split(',');
                         // When field 1 or field 2 equals "1", the title is replaced by a fixed
                         // placeholder.
-                        if (Topic_Setting[1] != "1" && Topic_Setting[2] != "1")
+                        if (setting[1] != "1" && setting[2] != "1")
                             topic.Title = reader["Title"].ToString();
                         else
                             topic.Title = "隐藏板块或认证板块的帖子";
@@ -251,8 +251,8 @@ namespace ForumPortal.Ole
                     TopicInfo topic = new TopicInfo();
                     if (parentID == 0)
                     {
-                        string[] Topic_Setting = reader["Board_Setting"].ToString().Split(',');
-                        if (Topic_Setting[1] != "1" && Topic_Setting[2] != "1")
+                        string[] setting = reader["Board_Setting"].ToString().Split(',');
+                        if (setting[1] != "1" && setting[2] != "1")
                             topic.Title = reader["Title"].ToString();
                         else
                             topic.Title = "隐藏板块或认证板块的帖子";
@@ -307,8 +307,8 @@ namespace ForumPortal.Ole
                     TopicInfo topic = new TopicInfo();
                     if (parentID == 0)
                     {
-                        string[] Topic_Setting = reader["Board_Setting"].ToString().Split(',');
-                        if (Topic_Setting[1] != "1" && Topic_Setting[2] != "1")
+                        string[] setting = reader["Board_Setting"].ToString().Split(',');
+                        if (setting[1] != "1" && setting[2] != "1")
                             topic.Title = reader["Title"].ToString();
                         else
                             topic.Title = "隐藏板块或认证板块的帖子";
