@@ -37,10 +37,8 @@ namespace ForumPortal.BLL
 
 		public ForumPortal.Model.AnnounceContent GetContent(int announceID)
 		{
-			ForumPortal.Model.AnnounceContent ann;
 			IAnnounce announce=ForumPortal.DALFactory.Announce.Create();
-			ann=announce.GetContent(announceID);
-			return ann;
+			return announce.GetContent(announceID);
 		}
 
 	}

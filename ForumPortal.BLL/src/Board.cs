@@ -93,15 +93,13 @@ namespace ForumPortal.BLL
 		public ForumPortal.Model.BoardInfos GetCategoryBoardList(int parentID)
 		{
 			IBoard board=ForumPortal.DALFactory.Board.Create();
-			BoardInfos bs=board.GetCategoryBoardList(parentID);
-			return bs;
+			return board.GetCategoryBoardList(parentID);
 		}
 
 		public ForumPortal.Model.CategoryAndBoard GetCategoryAndBoard(int boardID)
 		{
 			IBoard board=ForumPortal.DALFactory.Board.Create();
-			CategoryAndBoard bs=board.GetCategoryAndBoard(boardID);
-			return bs;
+			return board.GetCategoryAndBoard(boardID);
 		}
 
 		[Ajax.AjaxMethod]
@@ -133,8 +131,7 @@ namespace ForumPortal.BLL
 		public ForumPortal.Model.BoardInfos GetCollectedBoard(bool isCollected)
 		{
 			IBoard board=ForumPortal.DALFactory.Board.Create();
-			BoardInfos bs=board.GetCollectedBoard(isCollected);
-			return bs;
+			return board.GetCollectedBoard(isCollected);
 		}
 
 		[Ajax.AjaxMethod]

@@ -68,7 +68,7 @@ namespace ForumPortal.BLL
 		{
 			try
 			{
-				int tmp=Convert.ToInt32(input.Trim());
+				Convert.ToInt32(input.Trim());
 				if (input.Trim().Length>1 && input.Trim().Substring(0,1)=="0")
 					return false;
 				else

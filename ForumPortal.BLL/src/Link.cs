@@ -98,7 +98,6 @@ namespace ForumPortal.BLL
 				return "若为Logo链接,请填写Logo地址";
 			else
 			{
-				string linkID=string.Empty;
 				//取得最后的一个ID值
 				string idValue=ComputeIDValue();
 				//添加Link

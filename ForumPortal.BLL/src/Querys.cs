@@ -21,8 +21,7 @@ namespace ForumPortal.BLL
 		public static int GetQueryInt(string paramName)
 		{
 			string qs=HttpContext.Current.Request.QueryString[paramName];
-			int iQs=ToInt(qs);
-			return iQs;
+			return ToInt(qs);
 		}
 
 		/// <summary>

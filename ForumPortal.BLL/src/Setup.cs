@@ -100,8 +100,7 @@ namespace ForumPortal.BLL
 		public string UpdateDataBase()
 		{
 			ForumPortal.IDAL.ISetup fSetup=ForumPortal.DALFactory.Setup.Create();
-			string status=fSetup.UpdateDataBase();
-			return status;
+			return fSetup.UpdateDataBase();
 		}
 		
 		[Ajax.AjaxMethod]

@@ -92,12 +92,11 @@ namespace ForumPortal.BLL
         public string GetDefaultSkinName()
         {
             string defaultSkinName=string.Empty;
-            Styles s = new Styles();
-            string defaultSkinFolder=s.GetDefaultSkinFolder();
+            string defaultSkinFolder=GetDefaultSkinFolder();
             XmlDocument doc = new XmlDocument();
             try
             {
-                doc.Load(s.xmlPath);
+                doc.Load(xmlPath);
                 XmlNodeList nodeList = doc.SelectNodes("webstyle/style");
                 foreach (XmlNode node in nodeList)
                 {
@@ -121,26 +120,20 @@ namespace ForumPortal.BLL
         {
             if (HttpContext.Current.Session["Admin"]==null)
                 return Globals.NOTLOGIN;
-            string msg = string.Empty;
-
-            Styles s = new Styles();
-            
             XmlDocument doc = new XmlDocument();
             try
             {
-                doc.Load(s.xmlPath);
+                doc.Load(xmlPath);
 
                 XmlNode node = doc.SelectSingleNode("webstyle/defaultstyle");
 
                 node.InnerText = folderName;
 
-                doc.Save(s.xmlPath);
-
-                msg = "1";
+                doc.Save(xmlPath);
 
                 HttpContext.Current.Cache.Remove("DefaultSkinFolder");
 
-                return msg;
+                return "1";
             }catch(Exception ex)
             {
                 DebugHelper.AddException(ex.Message, "Styles.SetDefault()");
@@ -154,13 +147,10 @@ namespace ForumPortal.BLL
         {
             if (HttpContext.Current.Session["Admin"]==null)
                 return Globals.NOTLOGIN;
-            string msg = "存在错误";
-            Styles s = new Styles();
-
             XmlDocument doc = new XmlDocument();
             try
             {
-                doc.Load(s.xmlPath);
+                doc.Load(xmlPath);
 
                 XmlNode node = doc.SelectSingleNode("webstyle");
 
@@ -171,7 +161,7 @@ namespace ForumPortal.BLL
                         node.RemoveChild(n);
                 }
 
-                doc.Save(s.xmlPath);
+                doc.Save(xmlPath);
 
                 return "1";
             }catch(Exception ex)
@@ -187,16 +177,14 @@ namespace ForumPortal.BLL
         {
             if (HttpContext.Current.Session["Admin"]==null)
                 return Globals.NOTLOGIN;
-            string msg=string.Empty;
             if (skinName.Trim() == string.Empty || skinName.Trim()=="" || folderName.Trim()==string.Empty ||folderName.Trim()=="")
                 return "请填写完整信息";
             else
             {
-                Styles s = new Styles();
                 XmlDocument doc = new XmlDocument();
                 try
                 {
-                    doc.Load(s.xmlPath);
+                    doc.Load(xmlPath);
 
                     XmlNode node = doc.SelectSingleNode("webstyle");
 
@@ -211,7 +199,7 @@ namespace ForumPortal.BLL
                     eStyle.AppendChild(eStyleFolder);
                     node.AppendChild(eStyle);
 
-                    doc.Save(s.xmlPath);
+                    doc.Save(xmlPath);
                     return "1";
                 }catch(Exception ex)
                 {

@@ -18,9 +18,7 @@ namespace ForumPortal.BLL
         //获得帖主题首页显示帖子
         public Hashtable GetIndexTopics()
         {
-            Hashtable topics = new Hashtable();
-           
-            topics = (Hashtable)HttpContext.Current.Cache["IndexTopics"];
+            Hashtable topics = (Hashtable)HttpContext.Current.Cache["IndexTopics"];
             if (topics == null)
             {
                 topics = new Hashtable();
@@ -81,15 +79,8 @@ namespace ForumPortal.BLL
             NumSetting n = new NumSetting();
             NumConfig nc = n.GetForeNumConfig();
 
-            TopicInfos topics;
-            int num;
-
-            num = nc.CatBoardTopicNum;
-            
             ITopic t = ForumPortal.DALFactory.Topic.Create();
-            topics = t.GetNewTopic(parentID, num);
-
-            return topics;
+            return t.GetNewTopic(parentID, nc.CatBoardTopicNum);
         }
 
         //获取热点帖子
@@ -160,17 +151,14 @@ namespace ForumPortal.BLL
 
             ITopic t=ForumPortal.DALFactory.Topic.Create();
 
-            TopicInfos topics = t.GetTopicList(parentID, pageIndex,nc.PageSize);
-
-            return topics;
+            return t.GetTopicList(parentID, pageIndex,nc.PageSize);
         }
         //获取置顶帖子
         public TopicInfos GetTopTopicList(int parentID)
         {
             ITopic t = ForumPortal.DALFactory.Topic.Create();
 
-            TopicInfos topics = t.GetTopTopicList(parentID);
-            return topics;
+            return t.GetTopTopicList(parentID);
         }
 
     }

@@ -22,11 +22,9 @@ namespace ForumPortal.BLL
         /// <returns>论坛会员Model</returns>
         public UserInfos GetForeSortUser()
         {
-            UserInfos item = new UserInfos();
-            item = (UserInfos)HttpContext.Current.Cache["SortUser"];
+            UserInfos item = (UserInfos)HttpContext.Current.Cache["SortUser"];
             if (item == null)
             {
-                item = new UserInfos();
                 item = GetSortUser();
                 WebCache webCache = new WebCache();
                 CacheTimes cacheTimes = webCache.GetForeCacheTimes();

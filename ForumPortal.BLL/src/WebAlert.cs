@@ -47,17 +47,10 @@ namespace ForumPortal.BLL
             string name = si.SiteName;
 
             StringBuilder sb = new StringBuilder();
-            string header = String.Empty;
-
-            header = "<!DOCTYPE HTML PUBLIC '-//W3C//DTD HTML 4.0 Transitional//EN' 'http://www.w3.org/TR/html4/loose.dtd'>";
-            sb.Append(header);
-            header = "<html><head><title>" + name + " - " + state + " - Powered by dravebex.Com</title>";
-            sb.Append(header);
-            header = "<style>div.content{text-align:center;font-size:12px;padding:10px;border:1px solid #0091C0;width:300px;margin: 0 auto;margin-top:200px;}</style>";
-            sb.Append(header);
-            header = "</head><body><div class='content'>" + message + "</div></body></html>";
-
-            sb.Append(header);
+            sb.Append("<!DOCTYPE HTML PUBLIC '-//W3C//DTD HTML 4.0 Transitional//EN' 'http://www.w3.org/TR/html4/loose.dtd'>");
+            sb.Append("<html><head><title>" + name + " - " + state + " - Powered by dravebex.Com</title>");
+            sb.Append("<style>div.content{text-align:center;font-size:12px;padding:10px;border:1px solid #0091C0;width:300px;margin: 0 auto;margin-top:200px;}</style>");
+            sb.Append("</head><body><div class='content'>" + message + "</div></body></html>");
 
             HttpContext.Current.Response.Write(sb.ToString());
         }

@@ -28,13 +28,11 @@ namespace ForumPortal.Config
 		/// <returns></returns>
 		public NumConfig GetForeNumConfig()
 		{
-			NumConfig numConfig=new NumConfig();
-			numConfig=(NumConfig) HttpContext.Current.Cache["NumConfig"];
+			NumConfig numConfig=(NumConfig) HttpContext.Current.Cache["NumConfig"];
 			// On a cache miss the file is read again. The result stays until the file changes,
 			// UpdateNumConfig removes it or the cache evicts it.
 			if(numConfig == null)
 			{
-				numConfig=new NumConfig();
 				numConfig=GetNumConfig();
 				HttpContext.Current.Cache.Insert("NumConfig", numConfig, new System.Web.Caching.CacheDependency(xmlPath));
 			}

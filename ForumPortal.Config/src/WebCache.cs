@@ -63,12 +63,10 @@ namespace ForumPortal.Config
 		/// <returns></returns>
 		public CacheTimes GetForeCacheTimes()
 		{
-			CacheTimes cacheTimes=new CacheTimes();
-			cacheTimes=(CacheTimes) HttpContext.Current.Cache["CacheTimes"];
+			CacheTimes cacheTimes=(CacheTimes) HttpContext.Current.Cache["CacheTimes"];
 			// Cached with no expiry until CleanAllCache or eviction removes it.
 			if(cacheTimes == null)
 			{
-				cacheTimes=new CacheTimes();
 				cacheTimes=GetCacheTimes();
 				HttpContext.Current.Cache["CacheTimes"]=cacheTimes;
 			}

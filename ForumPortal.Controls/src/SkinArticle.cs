@@ -81,7 +81,7 @@ namespace ForumPortal.Controls
 		private void BindData()
 		{
 			lblTitle.Text = HttpUtility.HtmlEncode(CurrentArticle.Title);
-			lblInfo.Text = "作者:" + HttpUtility.HtmlEncode(Convert.ToString(CurrentArticle.PostUser)) + " 发表:" + CurrentArticle.PostDate;
+			lblInfo.Text = "作者:" + HttpUtility.HtmlEncode(CurrentArticle.PostUser) + " 发表:" + CurrentArticle.PostDate;
 			lblInfo.Text += " 回复:" + CurrentArticle.ReplyNum + " 点击:" + CurrentArticle.HitNum;
 
 			lblContent.Text = UBB.UBBToHTML(CurrentArticle.Content, Convert.ToInt32(CurrentArticle.BoardID));

@@ -97,10 +97,8 @@ namespace ForumPortal.Controls
 		{
 			BoardInfo bInfo = (BoardInfo)e.Item.DataItem;
 			Repeater rpTopic= (Repeater)e.Item.FindControl("rpTopic");
-			TopicInfos tBoard = new TopicInfos();
-
 			Topic topic = new Topic();
-			tBoard = topic.GetNewTopic(bInfo.BoardID, true);
+			TopicInfos tBoard = topic.GetNewTopic(bInfo.BoardID, true);
 			rpTopic.DataSource = tBoard.GetTopics();
 			rpTopic.DataBind();
 		}

@@ -160,7 +160,7 @@ namespace ForumPortal.Controls
 			lblForumInfo.Text += "<br>· 帖子总数：" + fInfo.PostNum;
 			lblForumInfo.Text += "<br>· 最高日贴：" + fInfo.MaxPostNum;
 			lblForumInfo.Text += "<br>· 会员总数：" + fInfo.UserNum;
-			lblForumInfo.Text += "<br>· 新进来宾：" + HttpUtility.HtmlEncode(System.Convert.ToString(fInfo.LastUser));
+			lblForumInfo.Text += "<br>· 新进来宾：" + HttpUtility.HtmlEncode(fInfo.LastUser);
 		}
 
 		private void BindNewPicture()
@@ -195,7 +195,7 @@ namespace ForumPortal.Controls
 				PictureInfo infos = (PictureInfo)e.Item.DataItem;
 				Label lbl = (Label)e.Item.FindControl("lblNewPic");
 				lbl.Text = "<div><a href='Article_" + infos.PicTopicID + ".aspx' target='_blank'><img src=" + this.SiteInfo.ForumPath + "/uploadfile/" + infos.PicFileName + " width='100' height='100' border='0'></a></div>";
-				lbl.Text = lbl.Text + "<div>" + HttpUtility.HtmlEncode(System.Convert.ToString(infos.PicTitle)) + "</div>";	
+				lbl.Text = lbl.Text + "<div>" + HttpUtility.HtmlEncode(infos.PicTitle) + "</div>";	
 			}
 		}
 

@@ -56,10 +56,7 @@ namespace ForumPortal.Controls
 			NumSetting numSetting = new NumSetting();
 			NumConfig numConfig = numSetting.GetForeNumConfig();
 			string url	= "List.aspx?BID=" + BoardID + "&Page=";
-			int page	= PageIndex;
-			int pagesize= numConfig.PageSize;
-			int total	= Total;
-			string listPage = "<script language='javascript'>ShowListPage('" + url + "'," + page + "," + pagesize + "," + total + ")</script>";
+			string listPage = "<script language='javascript'>ShowListPage('" + url + "'," + PageIndex + "," + numConfig.PageSize + "," + Total + ")</script>";
 			lblPage.Text = listPage;
 		}
 

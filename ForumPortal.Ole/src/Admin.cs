@@ -44,8 +44,7 @@ namespace ForumPortal.Ole
 			try
 			{
 				conn.Open();
-				object tempObj=cmd.ExecuteScalar();
-				if(tempObj!=null) 
+				if(cmd.ExecuteScalar()!=null) 
 					return "1";
 				else
 					return "-1";

@@ -47,7 +47,7 @@ namespace ForumPortal.Ole
 					PictureInfo thePictureInfo;
 					curAnnounceInfo=announceInfo.Split('|');
 					thePictureInfo=new PictureInfo();
-					thePictureInfo.PicTopicID=Convert.ToInt32(curAnnounceInfo[0].ToString());
+					thePictureInfo.PicTopicID=Convert.ToInt32(curAnnounceInfo[0]);
 					thePictureInfo.PicTitle=dataReader["F_Readme"].ToString();
 					if(thePictureInfo.PicTitle.Length>6) thePictureInfo.PicTitle=thePictureInfo.PicTitle.Substring(0,6)+"..";
 					thePictureInfo.PicFileName=dataReader["F_FileName"].ToString();

@@ -44,9 +44,8 @@ namespace ForumPortal.Web.Admin
 		//绑定当前编辑的友情链接
 		private void BindThisLink(string linkID)
 		{
-			LinkInfo link = new LinkInfo();
 			Link oLink  = new Link();
-			link = oLink.GetLinkByID(linkID);
+			LinkInfo link = oLink.GetLinkByID(linkID);
 			txtName.Text = link.LinkName;
 			txtUrl.Text = link.LinkUrl;
 			txtLogo.Text = link.LinkLogo;

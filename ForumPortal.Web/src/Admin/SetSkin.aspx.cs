@@ -26,7 +26,7 @@ namespace ForumPortal.Web.Admin
 		private void BindSkinList()
 		{
 			Styles styles = new Styles();
-			StyleInfos stylelist = (StyleInfos)styles.GetAllStyle();
+			StyleInfos stylelist = styles.GetAllStyle();
 			StyleInfo[] style = stylelist.GetStyles();
 			ListItem item;
 			foreach(StyleInfo objStyleInfo in style)
