@@ -37,10 +37,10 @@ namespace ForumPortal.BLL
 			{
 				IAdmin admin=ForumPortal.DALFactory.Admin.Create();
 				string result=admin.CheckAdminLogin(adminName, pwd);
-				if (result=="1")
+				if (result==Globals.SUCCESS)
 				{
 					SetCookie();
-					status="1";
+					status=Globals.SUCCESS;
 				}
 				else if (result=="-1")
 					status="用户名或密码错误";

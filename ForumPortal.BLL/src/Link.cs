@@ -118,7 +118,7 @@ namespace ForumPortal.BLL
 					
 					HttpContext.Current.Cache.Remove("WordLinks");
 					HttpContext.Current.Cache.Remove("LogoLinks");
-					return "1";
+					return Globals.SUCCESS;
 				}
 				catch(Exception e)
 				{
@@ -205,7 +205,7 @@ namespace ForumPortal.BLL
 				}
 				HttpContext.Current.Cache.Remove("WordLinks");
 				HttpContext.Current.Cache.Remove("LogoLinks");
-				return "1";
+				return Globals.SUCCESS;
 			}
 			catch (Exception e)
 			{
@@ -232,7 +232,7 @@ namespace ForumPortal.BLL
 				}
 				HttpContext.Current.Cache.Remove("WordLinks");
 				HttpContext.Current.Cache.Remove("LogoLinks");
-				return "1";
+				return Globals.SUCCESS;
 			}
 			catch (Exception e)
 			{

@@ -3,6 +3,7 @@ using System.Web;
 using System.Xml;
 using ForumPortal.Model;
 using ForumPortal.Utility;
+using ForumPortal.Config;
 using Ajax;
 
 namespace ForumPortal.BLL
@@ -107,7 +108,7 @@ namespace ForumPortal.BLL
 			{
 				xDoc.Save(xmlPath);
 				HttpContext.Current.Cache.Remove("Adv");
-				return "1";
+				return Globals.SUCCESS;
 			}
 			catch(Exception e)
 			{

@@ -5,6 +5,7 @@ using ForumPortal.DALFactory;
 using System.IO;
 using System.Xml;
 using ForumPortal.Utility;
+using ForumPortal.Config;
 using Ajax;
 using System.Web;
 using System.Configuration;
@@ -84,7 +85,7 @@ namespace ForumPortal.BLL
 				}
 				
 				xDoc.Save(configFile);
-				status="1";
+				status=Globals.SUCCESS;
 			}
 			catch (Exception e)
 			{
@@ -111,7 +112,7 @@ namespace ForumPortal.BLL
 			try
 			{
 				File.Delete(deleteFile);
-				status="1";
+				status=Globals.SUCCESS;
 			}
 			catch (Exception e)
 			{

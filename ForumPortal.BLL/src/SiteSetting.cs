@@ -86,7 +86,7 @@ namespace ForumPortal.BLL
 			{
 				xDoc.Save(xmlPath);
 				HttpContext.Current.Cache.Remove("SiteInfo");
-				return "1";
+				return Globals.SUCCESS;
 			}
 			catch (Exception e)
 			{

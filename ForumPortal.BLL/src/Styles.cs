@@ -133,7 +133,7 @@ namespace ForumPortal.BLL
 
                 HttpContext.Current.Cache.Remove("DefaultSkinFolder");
 
-                return "1";
+                return Globals.SUCCESS;
             }catch(Exception ex)
             {
                 DebugHelper.AddException(ex.Message, "Styles.SetDefault()");
@@ -163,7 +163,7 @@ namespace ForumPortal.BLL
 
                 doc.Save(xmlPath);
 
-                return "1";
+                return Globals.SUCCESS;
             }catch(Exception ex)
             {
                 DebugHelper.AddException(ex.Message, "Styles.DeleteSkin()");
@@ -200,7 +200,7 @@ namespace ForumPortal.BLL
                     node.AppendChild(eStyle);
 
                     doc.Save(xmlPath);
-                    return "1";
+                    return Globals.SUCCESS;
                 }catch(Exception ex)
                 {
                     DebugHelper.AddException(ex.Message, "Styles.AddSkin()");

@@ -51,10 +51,8 @@ namespace ForumPortal.Config
 			HttpContext.Current.Cache.Remove("CacheTimes");
 			HttpContext.Current.Cache.Remove("DefaultSkinFolder");
 			HttpContext.Current.Cache.Remove("AllNewPicture");
-			// Once the admin has logged in, always "1", the same text as Globals.SUCCESS.
-			string result="1";
-
-			return result;
+			// Once the admin has logged in, always Globals.SUCCESS.
+			return Globals.SUCCESS;
 		}
 
 		/// <summary>

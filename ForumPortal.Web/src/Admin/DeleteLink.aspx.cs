@@ -5,6 +5,7 @@ namespace ForumPortal.Web.Admin
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using ForumPortal.BLL;
+	using ForumPortal.Config;
 	/// <summary>
 	///		DeleteLink 的摘要说明。
 	/// </summary>
@@ -17,7 +18,7 @@ namespace ForumPortal.Web.Admin
 			string linkID = Request.QueryString["ID"];
 			Link oLink = new Link();
 			string result = oLink.DeleteLink(linkID);
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				Response.Redirect(@"EditLink.aspx");
 			else
 				ForumPortal.BLL.ShowMessage.Alert(result);

@@ -5,6 +5,7 @@ namespace ForumPortal.Web.Admin
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using ForumPortal.BLL;
+	using ForumPortal.Config;
 	using ForumPortal.Model;
 
 	/// <summary>
@@ -83,7 +84,7 @@ namespace ForumPortal.Web.Admin
 				ForumPortal.BLL.ShowMessage.Alert("若为Logo链接,请填写Logo地址");
 			Link oLinks = new Link();
 			string result = oLinks.EditLink(oLink);
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				Response.Redirect(@"EditLink.aspx");
 			else
 				ForumPortal.BLL.ShowMessage.Alert(result);

@@ -48,7 +48,7 @@ namespace ForumPortal.Web.Admin
 			AdvInfo advInfo = new AdvInfo(indexA, indexB, categoryA,listA,displayA);
 			SetAdv oAdv = new SetAdv();
 			string result = oAdv.UpdateAdv(advInfo);
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				ForumPortal.BLL.ShowMessage.Alert("广告设置成功");
 			else
 				ForumPortal.BLL.ShowMessage.Alert(result);

@@ -80,7 +80,7 @@ namespace ForumPortal.Web.Admin
 			times.SortUser = Convert.ToInt32(txtUser.Text.Trim());
 			WebCache objCache = new WebCache();
 			string result = objCache.UpdateCacheTimes(times);			
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				ForumPortal.BLL.ShowMessage.Alert("缓存时间设置成功");
 			else
 				ForumPortal.BLL.ShowMessage.Alert(result);

@@ -89,7 +89,7 @@ namespace ForumPortal.Web.Admin
 			numConfig.CatBoardTopicNum = Convert.ToInt32(txtCatBoardTopicNum.Text.Trim());
 			numConfig.PageSize = Convert.ToInt32(txtPageSize.Text.Trim());
 			string result = objSetting.UpdateNumConfig(numConfig);
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				ForumPortal.BLL.ShowMessage.Alert("设置成功");
 			else
 				ForumPortal.BLL.ShowMessage.Alert(result);

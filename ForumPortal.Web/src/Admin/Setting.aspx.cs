@@ -5,6 +5,7 @@ namespace ForumPortal.Admin
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using ForumPortal.BLL;
+	using ForumPortal.Config;
 	using ForumPortal.Model;
 
 	/// <summary>
@@ -87,7 +88,7 @@ namespace ForumPortal.Admin
 			//实例化业务逻辑类
 			SiteSetting objSetting = new SiteSetting();
 			string result = objSetting.SetSetting(objSite);
-			if (result == "1")
+			if (result == Globals.SUCCESS)
 				ShowMessage.Alert("操作成功");
 			else
 				ShowMessage.Alert(result);
