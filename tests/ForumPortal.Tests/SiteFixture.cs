@@ -82,11 +82,12 @@ namespace ForumPortal.Tests
 
 		/// <summary>
 		/// A changed Web.Config restarts the application; Mono's host drops the requests that come
-		/// while it restarts, so this waits until it answers again.
+		/// while it restarts, so this waits until it answers again. Mono may take some seconds to see the
+		/// change while the other test classes' sites run beside it.
 		/// </summary>
 		public void WaitForRestart()
 		{
-			Thread.Sleep(2000);
+			Thread.Sleep(5000);
 			WaitUntilAnswering(TimeSpan.FromMinutes(2));
 		}
 
