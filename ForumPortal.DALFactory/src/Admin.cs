@@ -6,10 +6,9 @@ namespace ForumPortal.DALFactory
         public static ForumPortal.IDAL.IAdmin Create()
         {           
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Admin";                              
+                string className = path + ".Admin";                              
                 // A missing type yields null, not an exception; the cast returns null.
-                object objType =Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IAdmin)objType;
+                return (ForumPortal.IDAL.IAdmin)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

@@ -8,9 +8,8 @@ namespace ForumPortal.DALFactory
                 string path = "ForumPortal.Ole";
                 // CreateInstance needs the full type name, here ForumPortal.Ole.Announce, not just
                 // Announce.
-                string ClassNamespace = path + ".Announce";
-                object objType = Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IAnnounce)objType;
+                string className = path + ".Announce";
+                return (ForumPortal.IDAL.IAnnounce)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

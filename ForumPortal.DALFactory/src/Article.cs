@@ -7,11 +7,10 @@ namespace ForumPortal.DALFactory
         {
             
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Article";
+                string className = path + ".Article";
                 // Assembly.Load throws when ForumPortal.Ole cannot be resolved, and nothing here
                 // catches it.
-                object objType =Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IArticle)objType;
+                return (ForumPortal.IDAL.IArticle)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

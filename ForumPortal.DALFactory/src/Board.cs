@@ -7,11 +7,10 @@ namespace ForumPortal.DALFactory
         {
             
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Board";
-                object objType =Assembly.Load(path).CreateInstance(ClassNamespace);
+                string className = path + ".Board";
                 // Throws InvalidCastException at runtime if ForumPortal.Ole.Board does not
                 // implement IBoard.
-                return (ForumPortal.IDAL.IBoard)objType;
+                return (ForumPortal.IDAL.IBoard)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

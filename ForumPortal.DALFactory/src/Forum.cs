@@ -10,11 +10,10 @@ namespace ForumPortal.DALFactory
 		{
             
 				string path = "ForumPortal.Ole";
-				string ClassNamespace = path + ".Forum";
+				string className = path + ".Forum";
                 // Each call returns a new instance; repeated loads reuse the already-loaded
                 // assembly.
-                object objType = Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IForum)objType;
+                return (ForumPortal.IDAL.IForum)Assembly.Load(path).CreateInstance(className);
 		}
 	}
 }

@@ -12,9 +12,8 @@ namespace ForumPortal.DALFactory
                 // The assembly name doubles as the namespace prefix, so renaming either breaks the
                 // lookup.
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Picture";
-                object objType = Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IPicture)objType;
+                string className = path + ".Picture";
+                return (ForumPortal.IDAL.IPicture)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

@@ -7,11 +7,10 @@ namespace ForumPortal.DALFactory
         {
             
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Setup";
+                string className = path + ".Setup";
                 // Requires a public parameterless constructor on ForumPortal.Ole.Setup, else
                 // CreateInstance throws.
-                object objType = Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.ISetup)objType;
+                return (ForumPortal.IDAL.ISetup)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

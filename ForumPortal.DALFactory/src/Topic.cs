@@ -13,9 +13,8 @@ namespace ForumPortal.DALFactory
         {
             
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".Topic";
-                object objType = Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.ITopic)objType;
+                string className = path + ".Topic";
+                return (ForumPortal.IDAL.ITopic)Assembly.Load(path).CreateInstance(className);
         }
     }
 }

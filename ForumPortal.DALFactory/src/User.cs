@@ -7,11 +7,10 @@ namespace ForumPortal.DALFactory
         {
             
                 string path = "ForumPortal.Ole";
-                string ClassNamespace = path + ".User";
+                string className = path + ".User";
                 // Type lookup is case-sensitive, so the suffix must match ForumPortal.Ole.User
                 // exactly.
-                object objType =Assembly.Load(path).CreateInstance(ClassNamespace);
-                return (ForumPortal.IDAL.IUser)objType;
+                return (ForumPortal.IDAL.IUser)Assembly.Load(path).CreateInstance(className);
         }
     }
 }
