@@ -37,13 +37,13 @@ namespace ForumPortal.BLL
 				xe=(XmlElement)root.ChildNodes.Item(1);
 				string indexB=xe.GetAttribute("content");
 				xe=(XmlElement)root.ChildNodes.Item(2);
-				string topicA=xe.GetAttribute("content");
+				string categoryA=xe.GetAttribute("content");
 				xe=(XmlElement)root.ChildNodes.Item(3);
 				string listA=xe.GetAttribute("content");
 				xe=(XmlElement)root.ChildNodes.Item(4);
 				string displayA=xe.GetAttribute("content");
 				
-				return new AdvInfo(indexA, indexB, topicA, listA, displayA);
+				return new AdvInfo(indexA, indexB, categoryA, listA, displayA);
 
 			}
 			catch (Exception e)
@@ -68,13 +68,13 @@ namespace ForumPortal.BLL
 					xe=(XmlElement)root.ChildNodes.Item(1);
 					string indexB=xe.GetAttribute("content");
 					xe=(XmlElement)root.ChildNodes.Item(2);
-					string topicA=xe.GetAttribute("content");
+					string categoryA=xe.GetAttribute("content");
 					xe=(XmlElement)root.ChildNodes.Item(3);
 					string listA=xe.GetAttribute("content");
 					xe=(XmlElement)root.ChildNodes.Item(4);
 					string displayA=xe.GetAttribute("content");
 				
-					adv=new AdvInfo(indexA, indexB, topicA, listA, displayA);
+					adv=new AdvInfo(indexA, indexB, categoryA, listA, displayA);
 					HttpContext.Current.Cache["Adv"]=adv;
 				}
 				catch (Exception e)

@@ -12,7 +12,7 @@ namespace ForumPortal.Model
         private string _indexA;
         private string _indexB;
         private string _categoryA;
-        private string _ListA;
+        private string _listA;
         private string _displayA;
 
         public AdvInfo()
@@ -29,7 +29,7 @@ namespace ForumPortal.Model
             _indexA = indexA;
             _indexB = indexB;
             _categoryA = categoryA;
-            _ListA = listA;
+            _listA = listA;
             _displayA = displayA;
         }
 
@@ -50,7 +50,7 @@ namespace ForumPortal.Model
 
         public string ListA
         {
-            get { return _ListA; }
+            get { return _listA; }
         }
 
         public string DisplayA

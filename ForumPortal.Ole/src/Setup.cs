@@ -58,7 +58,7 @@ namespace ForumPortal.Ole
 		/// <returns></returns>
 		public string UpdateDataBase()
 		{
-			string theString;
+			string status;
 			OleDbConnection conn=GetConn();
 			string strSql="ALTER Table Dv_Board ADD IsShow Integer Default 0 Not Null";
 			OleDbCommand cmd=new OleDbCommand(strSql,conn);
@@ -69,17 +69,17 @@ namespace ForumPortal.Ole
 				cmd.ExecuteNonQuery();
 				cmd.CommandText="UPDATE Dv_Board Set IsShow=0";
 				cmd.ExecuteNonQuery();
-				theString="1";
+				status="1";
 			}
 			catch(Exception ex)
 			{
-				theString=ex.Message;
+				status=ex.Message;
 			}
 			finally
 			{
 				conn.Close();
 			}
-			return theString;
+			return status;
 		}
 		#endregion
 	}
