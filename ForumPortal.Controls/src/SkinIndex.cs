@@ -192,10 +192,10 @@ namespace ForumPortal.Controls
 		private void rpNewPic_ItemCreated(object sender,RepeaterItemEventArgs e)
 		{
 			if(e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem) {
-				PictureInfo infos = (PictureInfo)e.Item.DataItem;
+				PictureInfo pInfo = (PictureInfo)e.Item.DataItem;
 				Label lbl = (Label)e.Item.FindControl("lblNewPic");
-				lbl.Text = "<div><a href='Article_" + infos.PicTopicID + ".aspx' target='_blank'><img src=" + this.SiteInfo.ForumPath + "/uploadfile/" + infos.PicFileName + " width='100' height='100' border='0'></a></div>";
-				lbl.Text = lbl.Text + "<div>" + HttpUtility.HtmlEncode(infos.PicTitle) + "</div>";	
+				lbl.Text = "<div><a href='Article_" + pInfo.PicTopicID + ".aspx' target='_blank'><img src=" + this.SiteInfo.ForumPath + "/uploadfile/" + pInfo.PicFileName + " width='100' height='100' border='0'></a></div>";
+				lbl.Text = lbl.Text + "<div>" + HttpUtility.HtmlEncode(pInfo.PicTitle) + "</div>";	
 			}
 		}
 
