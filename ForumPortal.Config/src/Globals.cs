@@ -1,8 +1,8 @@
 namespace ForumPortal.Config
 {
 	/// <summary>
-	/// Shared constants. SUCCESS and FAILD are the string result codes returned by the update
-	/// methods in NumSetting and WebCache.
+	/// Shared constants. SUCCESS is the string result of a change that succeeded; FAILD is what the
+	/// update methods in NumSetting and WebCache return when it failed.
 	/// </summary>
 	public class Globals
 	{
