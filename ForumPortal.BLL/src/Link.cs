@@ -14,7 +14,6 @@ namespace ForumPortal.BLL
 	public class Link
 	{
 		private string xmlPath;
-		private string linkType;
 		public Link()
 		{
 			xmlPath=HttpContext.Current.Server.MapPath("~/Data/Link.config");
@@ -22,11 +21,10 @@ namespace ForumPortal.BLL
 
 		public ForumPortal.Model.LinkInfos GetWordLinks()
 		{
-			linkType="0";
 			ForumPortal.Model.LinkInfos links=(LinkInfos)HttpContext.Current.Cache["WordLinks"];
 			if (links==null)
 			{
-				links=AllLinks(linkType);
+				links=AllLinks("0");
 				HttpContext.Current.Cache["WordLinks"]=links;
 			}
 
@@ -35,11 +33,10 @@ namespace ForumPortal.BLL
 
 		public ForumPortal.Model.LinkInfos GetLogoLinks()
 		{
-			linkType="1";
 			ForumPortal.Model.LinkInfos links=(LinkInfos)HttpContext.Current.Cache["LogoLinks"];
 			if (links==null)
 			{
-				links=AllLinks(linkType);
+				links=AllLinks("1");
 				HttpContext.Current.Cache["LogoLinks"]=links;
 			}
 			return links;
