@@ -13,10 +13,10 @@ namespace ForumPortal.BLL
 		{	
 		}
 		
-		public ForumPortal.Model.Article GetArticle(int parentID)
+		public ForumPortal.Model.Article GetArticle(int topicID)
 		{
 			IArticle article=ForumPortal.DALFactory.Article.Create();
-			return article.GetArticle(parentID);
+			return article.GetArticle(topicID);
 		}
 
 	}

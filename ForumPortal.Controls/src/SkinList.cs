@@ -15,7 +15,7 @@ namespace ForumPortal.Controls
 		private TopicInfos Topics;//普通贴
 		private TopicInfos BestTopics;//精华贴
 		private TopicInfos TopTopics;//置顶贴
-		private CategoryAndBoard c;//当前的版块信息
+		private CategoryAndBoard categoryAndBoard;//当前的版块信息
 
 		private int PageIndex;//页码
 		private int Total;//总数量
@@ -94,27 +94,27 @@ namespace ForumPortal.Controls
 			}
 
 			Board board = new Board();
-			c = board.GetCategoryAndBoard(BoardID);
+			categoryAndBoard = board.GetCategoryAndBoard(BoardID);
 
 			//判断板块是否存在
-			if(c.BoardID == -1 || c.CategoryID == -1) {
+			if(categoryAndBoard.BoardID == -1 || categoryAndBoard.CategoryID == -1) {
 				ShowMessage.AlertErr("查询的板块不存在");
 			}
 
 			//判断板块是否属于认证板块或隐藏板块
-			else if(c.BoardID == -2 || c.CategoryID == -2) {
+			else if(categoryAndBoard.BoardID == -2 || categoryAndBoard.CategoryID == -2) {
 				ShowMessage.AlertErr("隐藏板块或认证板块,无权查看");
 			}
 
 			SiteSetting sSetting = new SiteSetting();
 			SiteInfo SInfo = sSetting.GetSiteInfo();
 			//页面标题
-			WebGlobals.Title		= c.BoardName  + " - " + c.BoardReadme  + " - " + SInfo.SiteName;
+			WebGlobals.Title		= categoryAndBoard.BoardName  + " - " + categoryAndBoard.BoardReadme  + " - " + SInfo.SiteName;
 			WebGlobals.KeyWords		= SInfo.KeyWords;
-			WebGlobals.Description  = WebGlobals.Title + " - " + c.BoardReadme;
+			WebGlobals.Description  = WebGlobals.Title + " - " + categoryAndBoard.BoardReadme;
 			//导航
-			WebGlobals.Nav = "当前位置：<a href=Index.aspx>首页</a> → <a href=Category_" + c.CategoryID + ".aspx>" + c.CategoryName + "</a> → ";
-			WebGlobals.Nav += c.BoardName;
+			WebGlobals.Nav = "当前位置：<a href=Index.aspx>首页</a> → <a href=Category_" + categoryAndBoard.CategoryID + ".aspx>" + categoryAndBoard.CategoryName + "</a> → ";
+			WebGlobals.Nav += categoryAndBoard.BoardName;
 		}
 
 		private void BindAD()

@@ -7,6 +7,6 @@ namespace ForumPortal.IDAL
 	/// </summary>
 	public interface IArticle
 	{
-		ForumPortal.Model.Article GetArticle(int parentID);
+		ForumPortal.Model.Article GetArticle(int topicID);
 	}
 }

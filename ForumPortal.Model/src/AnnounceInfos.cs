@@ -30,7 +30,7 @@ namespace ForumPortal.Model
             arrAnnounce.Remove(a);
         }
 
-        public bool ContainAnnounce(AnnounceInfo a)
+        public bool ContainsAnnounce(AnnounceInfo a)
         {
             return arrAnnounce.Contains(a);
         }

@@ -26,14 +26,14 @@ namespace ForumPortal.Ole
 		}
 		#region IArticle 成员
 
-		public ForumPortal.Model.Article GetArticle(int parentID)
+		public ForumPortal.Model.Article GetArticle(int topicID)
 		{
 			ForumPortal.Model.Article theArticle=new ForumPortal.Model.Article();
 			string postTable=string.Empty;//主题所在的表
 			string[] setting;
 			string strSql=string.Empty;
 			OleDbConnection conn=GetConn();
-			strSql="UPDATE Dv_Topic SET Hits=Hits+1 WHERE TopicID="+parentID;
+			strSql="UPDATE Dv_Topic SET Hits=Hits+1 WHERE TopicID="+topicID;
 			OleDbCommand cmd=new OleDbCommand(strSql,conn);
 			try
 			{
@@ -45,7 +45,7 @@ namespace ForumPortal.Ole
 					return theArticle;
 				}
 
-				cmd.CommandText="SELECT a.Title,a.PostUserName,a.Hits,a.DateAndTime,a.Child,a.BoardID,a.PostTable,b.Board_Setting FROM Dv_Topic a,Dv_Board b WHERE a.TopicID = "+parentID+" AND a.BoardID = b.BoardID AND b.IsShow>-1";
+				cmd.CommandText="SELECT a.Title,a.PostUserName,a.Hits,a.DateAndTime,a.Child,a.BoardID,a.PostTable,b.Board_Setting FROM Dv_Topic a,Dv_Board b WHERE a.TopicID = "+topicID+" AND a.BoardID = b.BoardID AND b.IsShow>-1";
 				OleDbDataReader dataReader=cmd.ExecuteReader();
 
 				if(dataReader.Read())
@@ -65,7 +65,7 @@ namespace ForumPortal.Ole
 
 						dataReader.Close();
 						strSql=GetSqlString(postTable);
-						cmd.CommandText=strSql+" WHERE RootID="+parentID+" Order by AnnounceID ASC";
+						cmd.CommandText=strSql+" WHERE RootID="+topicID+" Order by AnnounceID ASC";
 						dataReader=cmd.ExecuteReader();
 						while(dataReader.Read())
 						{

@@ -69,21 +69,21 @@ namespace ForumPortal.Web.Admin
 		}
 		private void btnEdit_Click(object sender, System.EventArgs e)
 		{
-			LinkInfo oLink = new LinkInfo();
-			oLink.LinkID = Request.QueryString["ID"];
-			oLink.LinkName = CleanString.InputText(txtName.Text.Trim());
-			oLink.LinkUrl = CleanString.InputText(txtUrl.Text.Trim());
-			oLink.LinkLogo = CleanString.InputText(txtLogo.Text.Trim());
-			oLink.LinkDescription = CleanString.InputText(txtDescription.Text.Trim());
-			oLink.LinkType= sType.Value;
-			if (oLink.LinkName == string.Empty)
+			LinkInfo link = new LinkInfo();
+			link.LinkID = Request.QueryString["ID"];
+			link.LinkName = CleanString.InputText(txtName.Text.Trim());
+			link.LinkUrl = CleanString.InputText(txtUrl.Text.Trim());
+			link.LinkLogo = CleanString.InputText(txtLogo.Text.Trim());
+			link.LinkDescription = CleanString.InputText(txtDescription.Text.Trim());
+			link.LinkType= sType.Value;
+			if (link.LinkName == string.Empty)
 				ForumPortal.BLL.ShowMessage.Alert("链接名称必须填写");
-			if (oLink.LinkUrl == string.Empty)
+			if (link.LinkUrl == string.Empty)
 				ForumPortal.BLL.ShowMessage.Alert("链接地址必须填写");
-			if (oLink.LinkType == "1" && oLink.LinkLogo == string.Empty)
+			if (link.LinkType == "1" && link.LinkLogo == string.Empty)
 				ForumPortal.BLL.ShowMessage.Alert("若为Logo链接,请填写Logo地址");
-			Link oLinks = new Link();
-			string result = oLinks.EditLink(oLink);
+			Link oLink = new Link();
+			string result = oLink.EditLink(link);
 			if (result == Globals.SUCCESS)
 				Response.Redirect(@"EditLink.aspx");
 			else
