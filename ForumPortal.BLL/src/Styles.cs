@@ -25,9 +25,7 @@ namespace ForumPortal.BLL
         /// <returns></returns>
         public string GetDefaultSkinFolder()
         {
-            string skinFolder = string.Empty;
-            
-            skinFolder = (string)HttpContext.Current.Cache["DefaultSkinFolder"];
+            string skinFolder = (string)HttpContext.Current.Cache["DefaultSkinFolder"];
             if (skinFolder != null)
 
                 return skinFolder;
@@ -44,16 +42,12 @@ namespace ForumPortal.BLL
 
         private string DefaultSkinFolder()
         {
-            string skinFolder = string.Empty;
-
             XmlDocument doc = new XmlDocument();
             try
             {
                 doc.Load(xmlPath);
                 XmlNode node = doc.SelectSingleNode("webstyle/defaultstyle");
-                skinFolder = node.InnerText;
-
-                return skinFolder;
+                return node.InnerText;
             }
             catch (Exception ex)
             {
